@@ -1,0 +1,9 @@
+namespace Web.admin
+{
+    public partial class Main
+    {
+        protected Head Head;
+
+        protected Menu Menu;
+    }
+}

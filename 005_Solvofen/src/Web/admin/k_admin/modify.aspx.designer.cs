@@ -1,0 +1,9 @@
+namespace Web.admin.k_admin
+{
+    public partial class modify
+    {
+        protected System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected Head Head;
+        protected Menu Menu;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Web.admin.k_channel
+{
+    public partial class modify
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlHead Head1;
+        protected Head Head;
+        protected Menu Menu;
+    }
+}
