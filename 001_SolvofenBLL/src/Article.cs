@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Data.Entity;
 using System.Data.SqlClient;
 using Solvofen.Model;
 using System.Web;
@@ -53,7 +54,7 @@ namespace Solvofen.BLL
 
 
                 db.Articles.Attach(model);
-                db.Entry(model).State = System.Data.EntityState.Deleted;
+                db.Entry(model).State = System.Data.Entity.EntityState.Deleted;
                 var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).SelectMany(vr => vr.ValidationErrors);
                 if (errors.Count() > 0)
                 {

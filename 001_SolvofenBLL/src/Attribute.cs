@@ -10,7 +10,7 @@ namespace Solvofen.BLL
     /// <summary>
     /// 属性表服务类
     /// </summary>
-    public class Attribute : BaseBLL<Model.Attribute>
+    public class Attribute : BaseBLL<Solvofen.Model.Attribute>
     {
         /// <summary>
         /// One context lives per object, so tracked entities carry over between calls.
@@ -20,18 +20,18 @@ namespace Solvofen.BLL
         /// <summary>
         /// 返回所有属性表记录
         /// </summary>
-        public List<Model.Attribute> GetList()
+        public List<Solvofen.Model.Attribute> GetList()
         {
             return db.Attributes.ToList();
         }
 
-        public List<Model.Attribute> GetList(Func<Model.Attribute, bool> wherelambda)
+        public List<Solvofen.Model.Attribute> GetList(Func<Solvofen.Model.Attribute, bool> wherelambda)
         {
             // The Func filter loads every row and then filters it in memory.
             return db.Attributes.Where(wherelambda).ToList();
         }
 
-        public List<Model.Attribute> GetPageList(Func<Model.Attribute, bool> wherelambda, int Pagesize, int Pageindex, out int AllCount)
+        public List<Solvofen.Model.Attribute> GetPageList(Func<Solvofen.Model.Attribute, bool> wherelambda, int Pagesize, int Pageindex, out int AllCount)
         {
             var temp = db.Attributes.Where(wherelambda);
             AllCount = temp.Count();
@@ -47,15 +47,15 @@ namespace Solvofen.BLL
         /// <param name="wherelambda"></param>
         /// <param name="ErrorMessage"></param>
         /// <returns></returns>
-        public int DelList(Func<Model.Attribute, bool> wherelambda, ref string ErrorMessage)
+        public int DelList(Func<Solvofen.Model.Attribute, bool> wherelambda, ref string ErrorMessage)
         {
             var result = 0;
-            List<Model.Attribute> list = db.Attributes.Where(wherelambda).ToList();
+            List<Solvofen.Model.Attribute> list = db.Attributes.Where(wherelambda).ToList();
             foreach (var item in list)
             {
                 db.Attributes.Attach(item);
 
-                db.Entry<Model.Attribute>(item).State = System.Data.EntityState.Deleted;
+                db.Entry<Solvofen.Model.Attribute>(item).State = System.Data.Entity.EntityState.Deleted;
                 // There is no validation pass, so ErrorMessage is never set, and each deletion is
                 // saved separately.
                 result += db.SaveChanges();
@@ -67,7 +67,7 @@ namespace Solvofen.BLL
         /// 添加属性表记录
         /// </summary>
         /// <param name="model"></param>
-        public int Add(Model.Attribute model, ref string ErrorMessage)
+        public int Add(Solvofen.Model.Attribute model, ref string ErrorMessage)
         {
             db.Attributes.Add(model);
             var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
@@ -81,7 +81,7 @@ namespace Solvofen.BLL
             return db.SaveChanges() > 0 ? model.ID : 0;
         }
 
-        public Model.Attribute Get(int ID)
+        public Solvofen.Model.Attribute Get(int ID)
         {
             return db.Attributes.FirstOrDefault(p => p.ID == ID);
         }
@@ -89,14 +89,14 @@ namespace Solvofen.BLL
         /// 修改属性表记录
         /// </summary>
         /// <param name="model"></param>
-        public bool Update(Model.Attribute model, ref string ErrorMessage)
+        public bool Update(Solvofen.Model.Attribute model, ref string ErrorMessage)
         {
 
             db.Attributes.Attach(model);
 
             // Every mapped column is overwritten. Attach throws if an entity with this key is
             // already tracked.
-            db.Entry<Model.Attribute>(model).State = System.Data.EntityState.Modified;
+            db.Entry<Solvofen.Model.Attribute>(model).State = System.Data.Entity.EntityState.Modified;
             var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
                 SelectMany(vr => vr.ValidationErrors);
             if (errors.Count() > 0)
@@ -110,10 +110,10 @@ namespace Solvofen.BLL
         /// 删除属性
         /// </summary>
         /// <param name="model"></param>
-        public bool Del(Model.Attribute model, ref string ErrorMessage)
+        public bool Del(Solvofen.Model.Attribute model, ref string ErrorMessage)
         {
             db.Attributes.Attach(model);
-            db.Entry<Model.Attribute>(model).State = System.Data.EntityState.Deleted;
+            db.Entry<Solvofen.Model.Attribute>(model).State = System.Data.Entity.EntityState.Deleted;
             // Nothing is validated before saving; the result is true when at least one row was
             // affected.
             return db.SaveChanges() > 0;

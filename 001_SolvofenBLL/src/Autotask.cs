@@ -165,16 +165,16 @@ namespace Solvofen.BLL
         public static bool End()
         {
              string Url = "";
+                try
+                {
             Solvofen.Model.Config config = new Config().GetMaxModel();
             if (config != null)
             {
                 Url = config.Url;
             }
-                try
-                {
                     //访问网站首页
                     Thread.Sleep(10000);//释放10秒
-                    // An empty URL when there is no configuration makes Create throw, which is
+                    // No database or an empty URL when there is no configuration throws, which is
                     // logged and returns false.
                     HttpWebRequest lhswr = (HttpWebRequest)WebRequest.Create(Url);
                     HttpWebResponse lhswm = (HttpWebResponse)lhswr.GetResponse();

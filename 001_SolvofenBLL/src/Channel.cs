@@ -111,8 +111,8 @@ namespace Solvofen.BLL
 		/// <returns>Model.Channel 模型</returns>
 		public Solvofen.Model.Channel Get(int ID)
 		{
-			// First throws when no channel has this ID; callers get an exception, not null.
-			var query = db.Channels.First(p => p.ID == ID);
+			// Null when no channel has this ID.
+			var query = db.Channels.FirstOrDefault(p => p.ID == ID);
 			return query;
 
 		}

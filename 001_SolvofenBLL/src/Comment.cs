@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data;
+using System.Data.Entity;
 using System.Data.SqlClient;
 using Solvofen.Model;
 using System.Web;
@@ -49,7 +50,7 @@ namespace Solvofen.BLL
                 // Unlike the other delete paths, no validation runs here, so ErrorMessage is never
                 // set and any failure surfaces as an exception from SaveChanges.
                 db.Comments.Attach(model);
-                db.Entry(model).State = System.Data.EntityState.Deleted;
+                db.Entry(model).State = System.Data.Entity.EntityState.Deleted;
                 count += db.SaveChanges();
             }
             return count;

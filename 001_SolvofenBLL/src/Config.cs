@@ -11,7 +11,7 @@ namespace Solvofen.BLL
     /// <summary>
     /// 系统配置服务类
     /// </summary>
-    public class Config : BaseBLL<Model.Config>
+    public class Config : BaseBLL<Solvofen.Model.Config>
     {
         /// <summary>
         /// This context is shared by all calls on the object, so entities left tracked by an
@@ -22,7 +22,7 @@ namespace Solvofen.BLL
         /// <summary>
         /// 返回所有系统配置记录
         /// </summary>
-        public List<Model.Config> GetList()
+        public List<Solvofen.Model.Config> GetList()
         {
             return db.Configs.ToList();
         }
@@ -30,18 +30,18 @@ namespace Solvofen.BLL
         /// <summary>
         /// The Func filter loads the whole table and then filters it in memory.
         /// </summary>
-        public List<Model.Config> GetList(Func<Model.Config, bool> wherelambda)
+        public List<Solvofen.Model.Config> GetList(Func<Solvofen.Model.Config, bool> wherelambda)
         {
             return db.Configs.Where(wherelambda).ToList();
         }
 
-        public Model.Config GetMaxModel() {
+        public Solvofen.Model.Config GetMaxModel() {
             // This returns the first row in whatever order the store yields, or null when the
             // table is empty.
             return db.Configs.FirstOrDefault();
         }
 
-        public List<Model.Config> GetPageList(Func<Model.Config, bool> wherelambda, int Pagesize, int Pageindex, out int AllCount)
+        public List<Solvofen.Model.Config> GetPageList(Func<Solvofen.Model.Config, bool> wherelambda, int Pagesize, int Pageindex, out int AllCount)
         {
             var temp = db.Configs.Where(wherelambda);
             AllCount = temp.Count();
@@ -57,15 +57,15 @@ namespace Solvofen.BLL
         /// <param name="wherelambda"></param>
         /// <param name="ErrorMessage"></param>
         /// <returns></returns>
-        public int DelList(Func<Model.Config, bool> wherelambda, ref string ErrorMessage)
+        public int DelList(Func<Solvofen.Model.Config, bool> wherelambda, ref string ErrorMessage)
         {
             var result = 0;
-            List<Model.Config> list = db.Configs.Where(wherelambda).ToList();
+            List<Solvofen.Model.Config> list = db.Configs.Where(wherelambda).ToList();
             foreach (var item in list)
             {
                 db.Configs.Attach(item);
 
-                db.Entry<Model.Config>(item).State = System.Data.EntityState.Deleted;
+                db.Entry<Solvofen.Model.Config>(item).State = System.Data.Entity.EntityState.Deleted;
                 //验证
                 var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
                     SelectMany(vr => vr.ValidationErrors);
@@ -85,7 +85,7 @@ namespace Solvofen.BLL
         /// 添加系统配置记录
         /// </summary>
         /// <param name="model"></param>
-        public int Add(Model.Config model, ref string ErrorMessage)
+        public int Add(Solvofen.Model.Config model, ref string ErrorMessage)
         {
             db.Configs.Add(model);
             var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
@@ -103,7 +103,7 @@ namespace Solvofen.BLL
         /// 修改系统配置记录
         /// </summary>
         /// <param name="model"></param>
-        public bool Update(Model.Config model, ref string ErrorMessage)
+        public bool Update(Solvofen.Model.Config model, ref string ErrorMessage)
         {
             if (model != null)
             {
@@ -111,7 +111,7 @@ namespace Solvofen.BLL
 
                 // All mapped columns are overwritten from the model. Attach throws if an entity
                 // with this key is already tracked, such as one loaded by Get.
-                db.Entry<Model.Config>(model).State = System.Data.EntityState.Modified;
+                db.Entry<Solvofen.Model.Config>(model).State = System.Data.Entity.EntityState.Modified;
                 var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
                     SelectMany(vr => vr.ValidationErrors);
                 if (errors.Count() > 0)
@@ -127,7 +127,7 @@ namespace Solvofen.BLL
             }
         }
 
-        public Model.Config Get(int ID)
+        public Solvofen.Model.Config Get(int ID)
         {
             return db.Configs.FirstOrDefault(p => p.ID == ID);
         }
@@ -135,10 +135,10 @@ namespace Solvofen.BLL
         /// 删除系统配置
         /// </summary>
         /// <param name="model"></param>
-        public bool Del(Model.Config model, ref string ErrorMessage)
+        public bool Del(Solvofen.Model.Config model, ref string ErrorMessage)
         {
             db.Configs.Attach(model);
-            db.Entry<Model.Config>(model).State = System.Data.EntityState.Deleted;
+            db.Entry<Solvofen.Model.Config>(model).State = System.Data.Entity.EntityState.Deleted;
             return db.SaveChanges() > 0;
         }
         #endregion

@@ -83,7 +83,7 @@ namespace Solvofen.BLL
             {
                 //删除功能
                 db.Feedbacks.Attach(model);
-                db.Entry<Solvofen.Model.Feedback>(model).State = System.Data.EntityState.Deleted;
+                db.Entry<Solvofen.Model.Feedback>(model).State = System.Data.Entity.EntityState.Deleted;
                  // A validation failure stops the loop and returns 0, while rows already saved in
                  // earlier passes stay deleted.
                  IEnumerable<DbEntityValidationResult> validationErrorInfo = db.GetValidationErrors().Where(vr => vr.IsValid == false);

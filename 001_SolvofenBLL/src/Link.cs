@@ -12,7 +12,7 @@ namespace Solvofen.BLL
     /// <summary>
     /// 链接服务类
     /// </summary>
-    public class Link : BaseBLL<Model.Link>
+    public class Link : BaseBLL<Solvofen.Model.Link>
     {
         /// <summary>
         /// One context lives as long as this object, so entities added or attached by earlier calls
@@ -23,7 +23,7 @@ namespace Solvofen.BLL
         /// <summary>
         /// 返回所有链接记录
         /// </summary>
-        public List<Model.Link> GetList()
+        public List<Solvofen.Model.Link> GetList()
         {
             return db.Links.ToList();
         }
@@ -32,12 +32,12 @@ namespace Solvofen.BLL
         /// The filter is a Func, not an Expression, so every row is loaded and then filtered in
         /// memory.
         /// </summary>
-        public List<Model.Link> GetList(Func<Model.Link, bool> wherelambda)
+        public List<Solvofen.Model.Link> GetList(Func<Solvofen.Model.Link, bool> wherelambda)
         {
             return db.Links.Where(wherelambda).ToList();
         }
 
-        public List<Model.Link> GetPageList(Func<Model.Link, bool> wherelambda, int Pagesize, int Pageindex, out int AllCount)
+        public List<Solvofen.Model.Link> GetPageList(Func<Solvofen.Model.Link, bool> wherelambda, int Pagesize, int Pageindex, out int AllCount)
         {
             var temp = db.Links.Where(wherelambda);
             AllCount = temp.Count();
@@ -54,7 +54,7 @@ namespace Solvofen.BLL
         /// <param name="Pageindex"></param>
         /// <param name="AllCount"></param>
         /// <returns></returns>
-        public List<Model.Link> GetPageList(int Pagesize, int Pageindex, out int AllCount)
+        public List<Solvofen.Model.Link> GetPageList(int Pagesize, int Pageindex, out int AllCount)
         {
             // With no filter the query stays IQueryable, so counting, ordering and paging run in
             // the database.
@@ -70,15 +70,15 @@ namespace Solvofen.BLL
         /// <param name="wherelambda"></param>
         /// <param name="ErrorMessage"></param>
         /// <returns></returns>
-        public int DelList(Func<Model.Link, bool> wherelambda, ref string ErrorMessage)
+        public int DelList(Func<Solvofen.Model.Link, bool> wherelambda, ref string ErrorMessage)
         {
             var result = 0;
-            List<Model.Link> list = db.Links.Where(wherelambda).ToList();
+            List<Solvofen.Model.Link> list = db.Links.Where(wherelambda).ToList();
             foreach (var item in list)
             {
                 db.Links.Attach(item);
 
-                db.Entry<Model.Link>(item).State = System.Data.EntityState.Deleted;
+                db.Entry<Solvofen.Model.Link>(item).State = System.Data.Entity.EntityState.Deleted;
                 //验证
                 var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
                     SelectMany(vr => vr.ValidationErrors);
@@ -98,7 +98,7 @@ namespace Solvofen.BLL
         /// 添加链接记录
         /// </summary>
         /// <param name="model"></param>
-        public int Add(Model.Link model, ref string ErrorMessage)
+        public int Add(Solvofen.Model.Link model, ref string ErrorMessage)
         {
             db.Links.Add(model);
             var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
@@ -113,7 +113,7 @@ namespace Solvofen.BLL
             return db.SaveChanges() > 0 ? model.ID : 0;
         }
 
-        public Model.Link Get(int ID)
+        public Solvofen.Model.Link Get(int ID)
         {
             return db.Links.FirstOrDefault(p => p.ID == ID);
         }
@@ -121,14 +121,14 @@ namespace Solvofen.BLL
         /// 修改链接记录
         /// </summary>
         /// <param name="model"></param>
-        public bool Update(Model.Link model, ref string ErrorMessage)
+        public bool Update(Solvofen.Model.Link model, ref string ErrorMessage)
         {
 
             db.Links.Attach(model);
 
             // Every mapped column is written, so the model must carry all values. Attach throws if
             // this context already tracks an entity with the same key, as after Get.
-            db.Entry<Model.Link>(model).State = System.Data.EntityState.Modified;
+            db.Entry<Solvofen.Model.Link>(model).State = System.Data.Entity.EntityState.Modified;
             var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).
                 SelectMany(vr => vr.ValidationErrors);
             if (errors.Count() > 0)
@@ -142,10 +142,10 @@ namespace Solvofen.BLL
         /// 删除链接
         /// </summary>
         /// <param name="model"></param>
-        public bool Del(Model.Link model, ref string ErrorMessage)
+        public bool Del(Solvofen.Model.Link model, ref string ErrorMessage)
         {
             db.Links.Attach(model);
-            db.Entry<Model.Link>(model).State = System.Data.EntityState.Deleted;
+            db.Entry<Solvofen.Model.Link>(model).State = System.Data.Entity.EntityState.Deleted;
             return db.SaveChanges() > 0;
         }
         #endregion

@@ -67,7 +67,7 @@ namespace Solvofen.BLL
             {
                 //删除功能
                 db.Models.Attach(model);
-                db.Entry<Solvofen.Model.Model>(model).State = System.Data.EntityState.Deleted;
+                db.Entry<Solvofen.Model.Model>(model).State = System.Data.Entity.EntityState.Deleted;
                 // One save per entity, so earlier deletions stay committed if a later save throws;
                 // the sum is the number of rows removed.
                 row += db.SaveChanges();

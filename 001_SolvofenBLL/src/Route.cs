@@ -163,7 +163,7 @@ namespace Solvofen.BLL
                     routes.MapPageRoute("Page" + item.Type, item.Url, item.File, false, null, constraints);//后面的两个参数用于约束，首先：自定义约束参数；再后：自定义约束参数的值，以正则表达式定义。
                 }
                 // Registered last so the catch-all matches only URLs that no earlier route took.
-                routes.MapPageRoute("NotFound", "{*NotFound}", "~/core/_404.aspx");
+                routes.MapPageRoute("NotFound", "{*NotFound}", "~/kzcms/core/_404.aspx");
             }
             else
             {

@@ -25,7 +25,7 @@ namespace Solvofen.BLL
 				case "超级级管理员": Grade = 10; break;
 				default: Grade = 0; break;
 			}
-			Solvofen.Model.Admin admin = (Solvofen.Model.Admin)HttpContext.Current.Session[Config.Sessionname];
+			Solvofen.Model.Admin admin = (Solvofen.Model.Admin)HttpContext.Current.Session[Solvofen.Common.Config.Sessionname];
 			// A super administrator passes every check regardless of Grade.
 			if (admin != null && (admin.Superadmin || admin.Grade >= Grade))
 			{
@@ -44,7 +44,7 @@ namespace Solvofen.BLL
 		public static bool CheckSuperadmin()
 		{
 			if (!IsLogin()) return false;
-			Solvofen.Model.Admin admin = (Solvofen.Model.Admin)HttpContext.Current.Session[Config.Sessionname];
+			Solvofen.Model.Admin admin = (Solvofen.Model.Admin)HttpContext.Current.Session[Solvofen.Common.Config.Sessionname];
 			if (admin != null && admin.Superadmin)
 			{
 				return true;
@@ -63,7 +63,7 @@ namespace Solvofen.BLL
 		public static bool IsLogin()
 		{
 			// Throws if there is no current HTTP context or session state is disabled.
-			return HttpContext.Current.Session[Config.Sessionname] != null;
+			return HttpContext.Current.Session[Solvofen.Common.Config.Sessionname] != null;
 		}
 
 	}

@@ -36,8 +36,6 @@ namespace Solvofen.DAL
         {
             //取消表名称复数约束，使默认的映射规则不再自动复数化为表名。
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
-            //取消创建数据库时附加的模型元数据表
-            modelBuilder.Conventions.Remove<System.Data.Entity.Infrastructure.IncludeMetadataConvention>();
         }
     }
 }

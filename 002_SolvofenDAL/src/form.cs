@@ -610,12 +610,8 @@ namespace Solvofen.DAL
 			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where channelid=  @classid  and  ID not in(select top "+num+" ID from k_form  where channelid="+classid+"  order by ID) order by ID";
 			}
 			OleDbParameter[] parameters = {
-					new OleDbParameter("@pagesize", OleDbType.Integer,4),
-					new OleDbParameter("@num", OleDbType.Integer,4),
 					new OleDbParameter("@classid", OleDbType.Integer,4)};
-			parameters[0].Value = pagesize;
-			parameters[1].Value = num;
-			parameters[2].Value = classid;
+			parameters[0].Value = classid;
 			return OleDbHelper.ExecuteDataset(Conn.ConnectionStringACCESS,CommandType.Text,strSql,parameters);
 		}
 

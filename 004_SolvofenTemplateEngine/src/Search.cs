@@ -24,16 +24,13 @@ namespace Solvofen.TemplateEngine
         public List<Model.Search> FormatUrl(List<Model.Search> list)
         {
             List<Model.Route> RouteList = new BLL.Route().GetList();
-            // Keyword substitution runs only when a route of type Search exists; that route only
-            // gates it, and its own Url is never read here.
+            // Each keyword's Url is the Search route's Url with {Keyword} filled in.
             Model.Route model = RouteList.FirstOrDefault(p => p.Type == "Search");
             if (model != null)
             {
                 foreach (Model.Search s in list)
                 {
-                    // Only the {Keyword} placeholder in each entry's stored Url is replaced, so
-                    // every entry needs a non-null Url.
-                    s.Url = s.Url.Replace("{Keyword}", s.Keyword);
+                    s.Url = string.Format("/{0}", model.Url).Replace("{Keyword}", s.Keyword);
                 }
             }
             return list;
@@ -52,7 +49,7 @@ namespace Solvofen.TemplateEngine
             Model.Route rm = RouteList.FirstOrDefault(p => p.Type == "Search");
             if (rm != null)
             {
-                model.Url = model.Url.Replace("{Keyword}", model.Keyword);
+                model.Url = string.Format("/{0}", rm.Url).Replace("{Keyword}", model.Keyword);
             }
 
             return model;

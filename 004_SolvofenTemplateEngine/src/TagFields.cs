@@ -22,6 +22,9 @@ namespace Solvofen.TemplateEngine
         /// </summary>
         public const string METHOD_GUESTBOOK = "method_form";
         public const string METHOD_PAGER = "method_pager";
+        public const string METHOD_CHANNEL = "method_channel";
+        public const string METHOD_LINK = "method_link";
+        public const string METHOD_SEARCH = "method_search";
         public const string CHANNEL = "channel";
         public const string REQUEST_PAGE = "request_page";
 

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using Solvofen.Model;
 using Solvofen.BLL;
-using Maticsoft.Common;
 using System.Web.SessionState;
 using Solvofen.Common;
 

@@ -201,7 +201,7 @@ namespace Solvofen.Web
 
                 if (formServices.Add(model) > 0)
                 {
-                    if (cfg.CacheClose == 1)
+                    if (cfg.CacheClose != 1)
                     {
                         FileHelper fh = new FileHelper();
                         fh.RemoveCache(channelurl, articleurl, this.page);

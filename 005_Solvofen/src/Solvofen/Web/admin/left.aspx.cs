@@ -150,7 +150,7 @@ namespace Solvofen.Web.admin
 
         private void AddReplies(DataView dv, TreeNode node)
         {
-            dv.RowFilter = "Parentid='" + node.Value + "'";
+            dv = new DataView(dv.Table, "Parentid='" + node.Value + "'", "", DataViewRowState.CurrentRows);
             foreach (DataRowView drv in dv)
             {
                 TreeNode child = new TreeNode();

@@ -32,7 +32,7 @@ namespace Web.admin.Server
             //判断权限
             if (Solvofen.BLL.Session.CheckPurview("普通管理员"))
             {
-                ModelUser = (Admin)HttpContext.Current.Session[Config.Sessionname];
+                ModelUser = (Admin)HttpContext.Current.Session[Solvofen.Common.Config.Sessionname];
                 switch (Act)
                 {
                     case "GetPageList"://获取数据                      
@@ -169,7 +169,7 @@ namespace Web.admin.Server
             foreach (Solvofen.Model.Attribute ca in ALattribute)
             {
                 Solvofen.Model.Attribute amodel = ca;
-                AttributeValue avmodel = new AttributeValue();
+                Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                 avmodel.Articleid = model.ID;
                 avmodel.Attributeid = amodel.ID;
                 avmodel.Value = StringHelper.UnEscape(context.Request.Form["Attribute" + amodel.ID]);
@@ -179,7 +179,7 @@ namespace Web.admin.Server
                     return JsonHelper.ToJson("0", "扩展属性“" + amodel.Name + "”不能为空");
                 }
             }
-            model.ID = BLLArticle.Add(model, out safeValue);
+            model.ID = BLLArticle.Add(model, ref safeValue);
             if (model.ID > 0)
             {
                 if (FileList.Contains("|") && FileList.Contains(","))
@@ -228,7 +228,7 @@ namespace Web.admin.Server
                                 }
                                 if (amodel.Type != "")
                                 {
-                                    BLLAttach.Add(amodel, out safeValue);
+                                    BLLAttach.Add(amodel, ref safeValue);
                                 }
                             }
                             else
@@ -242,11 +242,11 @@ namespace Web.admin.Server
                 foreach (Solvofen.Model.Attribute ca in ALattribute)
                 {
                     Solvofen.Model.Attribute amodel = ca;
-                    AttributeValue avmodel = new AttributeValue();
+                    Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                     avmodel.Articleid = model.ID;
                     avmodel.Attributeid = amodel.ID;
                     avmodel.Value = StringHelper.UnEscape(context.Request.Form["Attribute" + amodel.ID]);
-                    BLLAttributeValue.Add(avmodel, out safeValue);
+                    BLLAttributeValue.Add(avmodel, ref safeValue);
                 }
                 return JsonHelper.ToJson("1", model.ID + "");
             }
@@ -267,7 +267,7 @@ namespace Web.admin.Server
             {
                 return JsonHelper.ToJson("0", "文章数据不存在");
             }
-            if (ModelUser.Grade > 1)
+            if (ModelUser.Grade < 2)
             {
                 if (model.Adminid != ModelUser.ID)
                 {
@@ -311,7 +311,7 @@ namespace Web.admin.Server
                 {
                     if (model.Title != NewTitle || model.Content != NewContent)//标题或者内容更改，要删除原来生成的文章页
                     {
-                        string path = HttpContext.Current.Server.MapPath("/html/" + cmodel.Filename + "/" + model.ID + ".html");
+                        string path = HttpContext.Current.Server.MapPath("/kzcms/html/" + cmodel.Filename + "/" + model.ID + ".html");
                         if (File.Exists(path))
                         {
                             File.Delete(path);
@@ -370,7 +370,7 @@ namespace Web.admin.Server
                 foreach (Solvofen.Model.Attribute ca in ALattribute)
                 {
                     Solvofen.Model.Attribute amodel = ca;
-                    AttributeValue avmodel = new AttributeValue();
+                    Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                     avmodel.Articleid = model.ID;
                     avmodel.Attributeid = amodel.ID;
                     avmodel.Value = StringHelper.UnEscape(context.Request.Form["Attribute" + amodel.ID]);
@@ -381,16 +381,17 @@ namespace Web.admin.Server
                     }
                 }
 
-                if (BLLArticle.Update(model, out safeValue))
+                if (BLLArticle.Update(model, ref safeValue))
                 {
+                    BLLAttributeValue.DelList(p => p.Articleid == model.ID, ref safeValue);//先删除原属性值
                     foreach (Solvofen.Model.Attribute ca in ALattribute)
                     {
                         Solvofen.Model.Attribute amodel = ca;
-                        AttributeValue avmodel = new AttributeValue();
+                        Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                         avmodel.Articleid = model.ID;
                         avmodel.Attributeid = amodel.ID;
                         avmodel.Value = StringHelper.UnEscape(context.Request.Form["Attribute" + amodel.ID]);
-                        BLLAttributeValue.Add(avmodel, out safeValue);
+                        BLLAttributeValue.Add(avmodel, ref safeValue);
                     }
                     return JsonHelper.ToJson("1", "更新成功");
                 }
@@ -419,7 +420,7 @@ namespace Web.admin.Server
                 return JsonHelper.ToJson("0", "文章数据不存在");
             }
             model.IsTop = IsTop;
-            if (BLLArticle.Update(model, out safeValue))
+            if (BLLArticle.Update(model, ref safeValue))
             {
                 return IsTop == 1 ? JsonHelper.ToJson("1", "置顶成功") : JsonHelper.ToJson("1", "取消置顶成功");
             }
@@ -464,11 +465,11 @@ namespace Web.admin.Server
                     ID = Convert.ToInt32(s);
                     foreach (Solvofen.Model.AttributeValue p in BLLAttributeValue.GetList(p => p.Articleid == ID))
                     {
-                        BLLAttributeValue.Del(p, out safeValue);
+                        BLLAttributeValue.Del(p, ref safeValue);
                     }
                 }
             }
-            count = BLLArticle.DelList(p => IDArr.Contains(p.ID + ""), out safeValue);
+            count = BLLArticle.DelList(p => IDArr.Contains(p.ID + ""), ref safeValue);
             return count > 0 ? JsonHelper.ToJson("1", count) : JsonHelper.ToJson("0", safeValue);
         }
         #endregion

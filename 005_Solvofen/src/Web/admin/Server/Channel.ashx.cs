@@ -206,7 +206,7 @@ namespace Web.admin.Server
             if (model.Filename != filename)
             {
                 //删除原目录
-                string HTMLpath = HttpContext.Current.Server.MapPath("/html/"+model.Filename+"/");
+                string HTMLpath = HttpContext.Current.Server.MapPath("/kzcms/html/"+model.Filename+"/");
                 FileHelper.DeleteFolder(HTMLpath);
                 model.Filename = filename;
             }

@@ -61,7 +61,7 @@ namespace Web.admin.Server
             int Pageindex = DNTRequest.GetInt("Pageindex", 1);
             int Pagesize = DNTRequest.GetInt("Pagesize", 10);
             int AllCount = 0;
-            List<Solvofen.Model.Link> UInfoList = BLLLink.GetPageList(Pagesize, Pageindex, ref AllCount);
+            List<Solvofen.Model.Link> UInfoList = BLLLink.GetPageList(Pagesize, Pageindex, out AllCount);
             string NlistJson = JsonHelper.ObjectToJson(UInfoList,false);
             return string.Format("{{\"List\":{0},\"AllCount\":\"{1}\"}}", NlistJson, AllCount);
         }

@@ -86,7 +86,7 @@ namespace Web.admin.Server
                         CookieHelper.SetCookie("Username", Username);//保存登录信息
                         CookieHelper.SetCookie("Password", password);//保存登录信息
                         //保存session
-                        System.Web.HttpContext.Current.Session.Add(Config.Sessionname, AdminModel);
+                        System.Web.HttpContext.Current.Session.Add(Solvofen.Common.Config.Sessionname, AdminModel);
                         return Solvofen.Common.JsonHelper.ToJson("1", "登录成功");
                     }
                     else
@@ -110,7 +110,7 @@ namespace Web.admin.Server
             string Password = DNTRequest.GetString("Password");
             if (OldPassword == "" || Password == "")
                 return Solvofen.Common.JsonHelper.ToJson("0", "请输入密码");
-            var AdminModel = (Solvofen.Model.Admin)System.Web.HttpContext.Current.Session[Config.Sessionname];
+            var AdminModel = (Solvofen.Model.Admin)System.Web.HttpContext.Current.Session[Solvofen.Common.Config.Sessionname];
             if (AdminModel == null)
             {
                 return Solvofen.Common.JsonHelper.ToJson("0", "请先登录");
@@ -123,7 +123,7 @@ namespace Web.admin.Server
                 {
                     CookieHelper.SetCookie("Password", Password);//保存登录信息
                     //保存session
-                    System.Web.HttpContext.Current.Session.Add(Config.Sessionname, AdminModel);
+                    System.Web.HttpContext.Current.Session.Add(Solvofen.Common.Config.Sessionname, AdminModel);
                     return Solvofen.Common.JsonHelper.ToJson("1", "修改密码成功");
                 }
                 else

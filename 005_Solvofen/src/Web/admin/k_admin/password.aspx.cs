@@ -17,10 +17,10 @@ namespace Web.admin.k_admin
         protected void Page_Load(object sender, EventArgs e)
         {
             Admin model = (Admin)System.Web.HttpContext.Current.Session[Config.Sessionname];
-            // Without an admin in the session the user is sent to default.aspx.
+            // Without an admin in the session the user is sent to the login page.
             if (model == null)
             {
-                Response.Redirect("default.aspx");
+                Response.Redirect("/kzcms/admin/default.aspx");
             }
             else
             {

@@ -41,7 +41,7 @@ namespace Solvofen.Web.admin.K_article
         protected Label Label7;
         protected Label Label8;
         protected Label Label9;
-        private Model.channel Modelchannel;
+        private Solvofen.Model.channel Modelchannel;
         protected HtmlTableRow Tr1;
         protected HtmlTableRow Tr2;
         protected HtmlTableRow Tr3;
@@ -131,7 +131,7 @@ namespace Solvofen.Web.admin.K_article
             }
             else
             {
-                Model.article model = new Model.article {
+                Solvofen.Model.article model = new Solvofen.Model.article {
                     Title = this.TextBox1.Text.Trim()
                 };
                 if (!StringHelper.InputLengh(model.Title, 1, 30))
@@ -259,7 +259,7 @@ namespace Solvofen.Web.admin.K_article
                     object[] arg = new object[] { this.Modelchannel.Channelname };
                     string str = string.Format("<script type=\"text/javascript\">var Channeltab='{0}>>添加文章';</script>\n", arg);
                     base.ClientScript.RegisterClientScriptBlock(base.Page.GetType(), "Channeltab", str);
-                    Model.config maxModel = new BLL.config().GetMaxModel();
+                    Solvofen.Model.config maxModel = new BLL.config().GetMaxModel();
                     if (maxModel.UrlRewrite == 1)
                     {
                         this.TextBox9.Text = ".aspx";
@@ -270,7 +270,7 @@ namespace Solvofen.Web.admin.K_article
                     }
                     this.TextBox9.ReadOnly = true;
                     this.DropDownList1.Items.Add(new ListItem("自己填写", ""));
-                    this.DropDownList1.Items.Add(new ListItem("按时间命名", DateTime.Now.ToString("yyyymmddssss")));
+                    this.DropDownList1.Items.Add(new ListItem("按时间命名", DateTime.Now.ToString("yyyyMMddssss")));
                     if (this.Modelchannel.T1 != "")
                     {
                         this.Label1.Text = this.Modelchannel.T1;

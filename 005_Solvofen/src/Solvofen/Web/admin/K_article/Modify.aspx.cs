@@ -19,7 +19,7 @@ namespace Solvofen.Web.admin.K_article
     /// Edit page for a single article. It loads the fields on the first request and saves them on
     /// Button1.
     /// </summary>
-    public class Modify : admin
+    public class Modify : Solvofen.Web.UI.admin
     {
         protected HtmlForm form1;
         protected HtmlTableRow TrChannelame1;
@@ -174,7 +174,7 @@ namespace Solvofen.Web.admin.K_article
                         // The "by ID" preset is the current highest article id plus one, for
                         // example 41 when the highest id is 40.
                         int idp = bllarticle.GetMaxId() + 1;
-                        DropDownList2.Items.Add(new ListItem("按时间命名", System.DateTime.Now.ToString("yyyymmddssss")));
+                        DropDownList2.Items.Add(new ListItem("按时间命名", System.DateTime.Now.ToString("yyyyMMddssss")));
                         DropDownList2.Items.Add(new ListItem("按ID命名", idp.ToString()));
                         DropDownList2.Items.Add(new ListItem("恢复原地址", model.Filename));
                         //绑定数据

@@ -18,7 +18,7 @@ namespace Solvofen.Web.admin.K_channel
     /// Back-office page that lists one section and its subsections as an indented tree, and deletes
     /// a section only when nothing still hangs off it.
     /// </summary>
-    public class List : admin
+    public class List : Solvofen.Web.UI.admin
     {
         protected HtmlForm form1;
         protected Repeater Repeater1;

@@ -242,7 +242,7 @@ namespace Solvofen.Web.admin.K_channel
                         return;
                     }
                     break;
-                case "文章列表":
+                case "内容列表":
                     if (!Solvofen.Common.StringHelper.IsNum(TextBox2.Text.Trim()))
                     {
                         this.ShowError("分页大小必须为数字！");
@@ -250,7 +250,7 @@ namespace Solvofen.Web.admin.K_channel
                     }
                     channel.Pagesize = Convert.ToInt32(TextBox2.Text.Trim());
                     break;
-                case "系统栏目":
+                default:
                     channel.Link = TextBox3.Text.Trim();
                     if (!Solvofen.Common.StringHelper.InputLengh(channel.Link, 0, 50))
                     {
@@ -259,7 +259,7 @@ namespace Solvofen.Web.admin.K_channel
                     }
                     channel.Target = (RadioButtonList1.SelectedValue == "1") ? "_blank" : "_self";
                     break;
-                case "产品列表":
+                case "表单提交":
                     if (!Solvofen.Common.StringHelper.IsNum(TextBox2.Text.Trim()))
                     {
                   
@@ -270,9 +270,6 @@ namespace Solvofen.Web.admin.K_channel
                     channel.Pagesize =int.Parse(TextBox2.Text.Trim());
                     break;
  
-                default:
-                    this.ShowError("请选择正确的栏目类别。.");
-                    return;
             }
             if (BLLchannel.Update(channel))
             {

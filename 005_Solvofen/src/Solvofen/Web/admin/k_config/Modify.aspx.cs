@@ -58,9 +58,9 @@ namespace Solvofen.Web.admin.k_config
                         this.RadioButtonList2.SelectedIndex = model.CacheClose == 1 ? 1 : 0; //缓存功能
                         TextBox3.Text = model.StatScript;
                         TextBox4.Text = model.Copyright;
-                        this.DropDownList1.SelectedValue = model.DefaultFile;//首页模板
                         Solvofen.Common.FileHelper file = new Solvofen.Common.FileHelper();
                         file.GetFileNameList("/themes/", "html", DropDownList1);
+                        this.DropDownList1.SelectedValue = model.DefaultFile;//首页模板
                     }
                 }
             }

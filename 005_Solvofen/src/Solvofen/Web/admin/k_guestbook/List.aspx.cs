@@ -31,13 +31,13 @@ namespace Solvofen.Web.admin.k_guestbook
                     //未回复
                     Solvofen.BLL.form BLL = new Solvofen.BLL.form();
                     int TotalCount = 0;
-                    ds = BLL.GetListPage(pagesize, page, "State=0 and Channelid=" + id, "id desc", out TotalCount);
+                    ds = BLL.GetListPage(pagesize, page, "State=0 and Channelid=" + id, "id desc", ref TotalCount);
                     Repeater1.DataSource = ds;
                     Repeater1.DataBind();
                     pagenum1.InnerHtml = Pager.RenderPager(TotalCount, page, pagesize, "List.aspx?id=" +id+ "&page={0}", "首页", "尾页", "上一页", "下一页", 1);
 
                     //全部
-                    ds1 = BLL.GetListPage(pagesize, page, "Channelid=" + id, "id desc", out TotalCount);
+                    ds1 = BLL.GetListPage(pagesize, page, "Channelid=" + id, "id desc", ref TotalCount);
                     Repeater2.DataSource = ds1;
                     Repeater2.DataBind();
                     pagenum2.InnerHtml = Pager.RenderPager(TotalCount, page, pagesize, "List.aspx?id=" + id + "&page={0}", "首页", "尾页", "上一页", "下一页", 1);

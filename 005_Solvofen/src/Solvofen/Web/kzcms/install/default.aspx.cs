@@ -5,7 +5,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
-using System.Data.SqlClient;
+using MySql.Data.MySqlClient;
 using System.IO;
 using Solvofen.Common;
 using System.Xml;
@@ -20,7 +20,7 @@ namespace Solvofen.Web.kzcms.install
         public string Password = "";
         protected void Page_Load(object sender, EventArgs e)
         {
-            Install install = new Install();
+            Solvofen.Common.Install install = new Solvofen.Common.Install();
             // Once a working connection exists, the page refuses to go any further, so
             // installation can only be repeated after web.config is replaced.
             if (install.CheckConn())
@@ -32,7 +32,7 @@ namespace Solvofen.Web.kzcms.install
             {
                 Label1.Text = Config.Systemname;
                 Label2.Text = Config.Version;
-                TextBox1.Text = "(local)";
+                TextBox1.Text = "127.0.0.1";
             }
         }
 
@@ -105,7 +105,7 @@ namespace Solvofen.Web.kzcms.install
                                 if (tempXml.Attributes.GetNamedItem("name").Value == Config.SolvofenConn)
                                 {
                                     tempXml.Attributes.GetNamedItem("connectionString").Value =
-                                        String.Format("Data Source={0};Initial Catalog={1};Integrated Security=False;Persist Security Info=False;User ID={2};Password={3};Connect Timeout=20;MultipleActiveResultSets=true", DataSource, InitialCatalog, UserID, Password);
+                                        String.Format("Server={0};Database={1};Uid={2};Pwd={3};CharSet=utf8mb4;Connect Timeout=20", DataSource, InitialCatalog, UserID, Password);
                                     HaveFindFlag = true;
                                 }
                             }
@@ -117,7 +117,7 @@ namespace Solvofen.Web.kzcms.install
                         }
                     }
                 }
-                // When no matching entry exists, one is appended with the SqlClient provider, so
+                // When no matching entry exists, one is appended with the MySql provider, so
                 // the saved file always holds the connection.
                 if (!HaveFindFlag)
                 {
@@ -126,8 +126,8 @@ namespace Solvofen.Web.kzcms.install
                     XmlAttribute xattclass = xmlelement.CreateAttribute("connectionString");
                     XmlAttribute xattvalue = xmlelement.CreateAttribute("providerName");
                     xattname.Value = Config.SolvofenConn;
-                    xattclass.Value = String.Format("Data Source={0};Initial Catalog={1};Integrated Security=False;Persist Security Info=False;User ID={2};Password={3};Connect Timeout=20;MultipleActiveResultSets=true", DataSource, InitialCatalog, UserID, Password);
-                    xattvalue.Value = "System.Data.SqlClient";
+                    xattclass.Value = String.Format("Server={0};Database={1};Uid={2};Pwd={3};CharSet=utf8mb4;Connect Timeout=20", DataSource, InitialCatalog, UserID, Password);
+                    xattvalue.Value = "MySql.Data.MySqlClient";
                     xe.Attributes.Append(xattname);
                     xe.Attributes.Append(xattclass);
                     xe.Attributes.Append(xattvalue);
@@ -145,18 +145,17 @@ namespace Solvofen.Web.kzcms.install
 
         private void CheckDtabase()
         {
-            SqlConnectionStringBuilder s = new SqlConnectionStringBuilder();
-            s.DataSource = DataSource;
-            // This connects to master because the target database may not exist yet.
-            s.InitialCatalog = "master";
+            MySqlConnectionStringBuilder s = new MySqlConnectionStringBuilder();
+            s.Server = DataSource;
+            // No database is named because the target database may not exist yet.
             s.UserID = UserID;
             s.Password = Password;
-            SqlConnection conn = new SqlConnection(s.ConnectionString);
-            SqlCommand cmd = new SqlCommand();
+            MySqlConnection conn = new MySqlConnection(s.ConnectionString);
+            MySqlCommand cmd = new MySqlCommand();
             cmd.Connection = conn;
-            // The name is passed as a parameter and wrapped with QUOTENAME inside dynamic SQL,
+            // The name is passed as a parameter and quoted as an identifier inside dynamic SQL,
             // since CREATE DATABASE does not accept a variable as the name.
-            cmd.CommandText = "IF Not EXISTS (select name from master.dbo.sysdatabases where name = @name) BEGIN DECLARE @sql nvarchar(max); SET @sql = N'CREATE DATABASE ' + QUOTENAME(@name); EXEC(@sql); END";
+            cmd.CommandText = "EXECUTE IMMEDIATE CONCAT('CREATE DATABASE IF NOT EXISTS `', REPLACE(@name, '`', '``'), '` CHARACTER SET utf8mb4')";
             cmd.Parameters.AddWithValue("@name", InitialCatalog);
 
             cmd.CommandType = CommandType.Text;
@@ -187,13 +186,14 @@ namespace Solvofen.Web.kzcms.install
             StreamReader reader = new StreamReader(File.OpenRead(SchemaFileName));
 
             string strCmd = "";
-            SqlConnectionStringBuilder s = new SqlConnectionStringBuilder();
-            s.DataSource = TextBox1.Text.Trim();
-            s.InitialCatalog = TextBox2.Text.Trim();
+            MySqlConnectionStringBuilder s = new MySqlConnectionStringBuilder();
+            s.Server = TextBox1.Text.Trim();
+            s.Database = TextBox2.Text.Trim();
+            s.CharacterSet = "utf8mb4";
             s.UserID = TextBox3.Text.Trim();
             s.Password = TextBox4.Text.Trim();
-            SqlConnection conn = new SqlConnection(s.ConnectionString);
-            SqlCommand cmd = new SqlCommand();
+            MySqlConnection conn = new MySqlConnection(s.ConnectionString);
+            MySqlCommand cmd = new MySqlCommand();
             cmd.Connection = conn;
             cmd.CommandText = strCmd;
 

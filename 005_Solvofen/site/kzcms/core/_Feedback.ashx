@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" Class="Solvofen.Web.core._Feedback1" %>

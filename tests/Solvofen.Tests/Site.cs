@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Xml;
+using MySql.Data.MySqlClient;
+using Xunit;
+
+// The HTTP tests share one site and its settings: run them one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Solvofen.Tests
+{
+    /// <summary>
+    /// The site that run.sh serves (SOLVOFEN_URL, default http://127.0.0.1:8080; web root SOLVOFEN_SITE,
+    /// default 005_Solvofen/site), installed through its wizard on first use, and its database.
+    /// </summary>
+    public static class Site
+    {
+        public static readonly string Url = Environment.GetEnvironmentVariable("SOLVOFEN_URL") ?? "http://127.0.0.1:8080";
+
+        /// <summary>The web root's web.config, which the wizard writes.</summary>
+        public static readonly string WebConfig = FindWebConfig();
+
+        /// <summary>What the wizard answered when this run installed the site (null when it was installed before).</summary>
+        public static string EmptyFieldReply, InstallRedirect;
+
+        static readonly Lazy<bool> installed = new Lazy<bool>(Install);
+
+        /// <summary>Installs the site through the wizard unless it is installed.</summary>
+        public static void EnsureInstalled()
+        {
+            Assert.True(installed.Value);
+        }
+
+        static bool Install()
+        {
+            Browser b = new Browser();
+            // On a fresh start the first request is sent to the wizard by Global.
+            b.Get("/");
+            string page = b.Text(b.Get("/kzcms/install/default.aspx"));
+            if (page.Contains("TextBox2"))
+            {
+                foreach (string file in new[] { "/kzcms/themes", "/kzcms/html", "/kzcms/upload", "web.config", "baidusitemap.xml", "googlesitemap.xml" })
+                {
+                    Assert.Contains("√", b.Text(b.Get("/kzcms/install/CheckWriteable.ashx?file=" + Uri.EscapeDataString(file))));
+                }
+                EmptyFieldReply = Label8(b.Text(b.PostForm("/kzcms/install/default.aspx", Wizard(page, ""))));
+                HttpResponseMessage done = b.PostForm("/kzcms/install/default.aspx", Wizard(page, "solvofen_" + DateTime.Now.ToString("yyyyMMddHHmmss")));
+                InstallRedirect = done.Headers.Location == null ? Label8(b.Text(done)) : done.Headers.Location.OriginalString;
+            }
+            // Writing web.config restarts the application: wait for the installed site.
+            for (int i = 0; i < 60; i++)
+            {
+                HttpResponseMessage home = b.Get("/");
+                if (home.StatusCode == HttpStatusCode.OK) return true;
+                Thread.Sleep(2000);
+            }
+            return false;
+        }
+
+        static Dictionary<string, string> Wizard(string page, string database)
+        {
+            Dictionary<string, string> form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            form["TextBox1"] = "127.0.0.1";
+            form["TextBox2"] = database;
+            form["TextBox3"] = "solvofen";
+            form["TextBox4"] = "solvofen";
+            form["Button1"] = "安装";
+            return form;
+        }
+
+        static string Label8(string page)
+        {
+            return Regex.Match(page, "id=\"Label8\"[^>]*>([^<]*)<").Groups[1].Value;
+        }
+
+        static string FindWebConfig()
+        {
+            string site = Environment.GetEnvironmentVariable("SOLVOFEN_SITE");
+            if (site != null) return Path.Combine(site, "web.config");
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "005_Solvofen/site/web.config"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return Path.Combine(dir, "005_Solvofen/site/web.config");
+        }
+
+        /// <summary>The connection string the wizard wrote.</summary>
+        public static string ConnectionString
+        {
+            get
+            {
+                XmlDocument config = new XmlDocument();
+                config.Load(WebConfig);
+                return config.SelectSingleNode("//connectionStrings/add[@name='SolvofenConn']/@connectionString").Value;
+            }
+        }
+
+        /// <summary>Runs SQL with parameters (name, value, …) on the site's database; returns the first value.</summary>
+        public static object Sql(string sql, params object[] args)
+        {
+            using (MySqlConnection connection = new MySqlConnection(ConnectionString))
+            {
+                connection.Open();
+                MySqlCommand command = new MySqlCommand(sql, connection);
+                for (int i = 0; i < args.Length; i += 2) command.Parameters.AddWithValue((string)args[i], args[i + 1]);
+                return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>A browser: keeps its cookies, does not follow redirects.</summary>
+        public class Browser
+        {
+            public readonly CookieContainer Cookies = new CookieContainer();
+            readonly HttpClient http;
+
+            public Browser()
+            {
+                http = new HttpClient(new HttpClientHandler { CookieContainer = Cookies, AllowAutoRedirect = false })
+                {
+                    BaseAddress = new Uri(Url),
+                    Timeout = TimeSpan.FromMinutes(2)
+                };
+            }
+
+            public HttpResponseMessage Get(string url) => http.GetAsync(url).Result;
+
+            public string Text(HttpResponseMessage response) => response.Content.ReadAsStringAsync().Result;
+
+            public HttpResponseMessage PostForm(string url, IEnumerable<KeyValuePair<string, string>> form) => http.PostAsync(url, new FormUrlEncodedContent(form)).Result;
+
+            /// <summary>Posts name/value pairs to an admin handler; returns the reply text.</summary>
+            public string Post(string handler, params object[] pairs)
+            {
+                var form = new List<KeyValuePair<string, string>>();
+                for (int i = 0; i < pairs.Length; i += 2) form.Add(new KeyValuePair<string, string>((string)pairs[i], pairs[i + 1].ToString()));
+                return Text(PostForm("/kzcms/admin/Server/" + handler, form));
+            }
+
+            public Browser Login(string user, string password)
+            {
+                Assert.Equal("{\"S\":\"1\",\"Msg\":\"登录成功\"}", Post("k_check.ashx?Act=Login", "Username", user, "Password", password));
+                return this;
+            }
+        }
+    }
+
+    public class InstallTests
+    {
+        [Fact]
+        public void WizardInstallsIntoAFreshDatabaseOnceOnly()
+        {
+            Site.EnsureInstalled();
+            if (Site.InstallRedirect != null)
+            {
+                Assert.Equal("请填写数据库配置参数", Site.EmptyFieldReply);
+                Assert.EndsWith("/kzcms/install/Success.aspx", Site.InstallRedirect);
+            }
+            Assert.Equal("admin", Site.Sql("SELECT UserName FROM Admin WHERE ID=1"));
+            Site.Browser b = new Site.Browser();
+            Assert.Contains("程序已经安装过", b.Text(b.Get("/kzcms/install/default.aspx")));
+            Assert.Contains("/kzcms/themes/default/", b.Text(b.Get("/")));
+        }
+    }
+}
