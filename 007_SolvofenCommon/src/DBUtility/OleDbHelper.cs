@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Data.OleDb;
 
@@ -11,7 +12,7 @@ namespace Solvofen.DBUtility
         /// <summary>返回第一行第一列</summary>
         public static object ExecuteScalar(string connectionString, CommandType cmdType, string cmdText, params OleDbParameter[] commandParameters)
         {
-            using (OleDbConnection conn = new OleDbConnection(connectionString))
+            using (OleDbConnection conn = Connection(connectionString))
             using (OleDbCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters))
             {
                 return cmd.ExecuteScalar();
@@ -21,7 +22,7 @@ namespace Solvofen.DBUtility
         /// <summary>返回受影响的行数</summary>
         public static int ExecuteNonQuery(string connectionString, CommandType cmdType, string cmdText, params OleDbParameter[] commandParameters)
         {
-            using (OleDbConnection conn = new OleDbConnection(connectionString))
+            using (OleDbConnection conn = Connection(connectionString))
             using (OleDbCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters))
             {
                 return cmd.ExecuteNonQuery();
@@ -31,7 +32,7 @@ namespace Solvofen.DBUtility
         /// <summary>返回数据集</summary>
         public static DataSet ExecuteDataset(string connectionString, CommandType cmdType, string cmdText, params OleDbParameter[] commandParameters)
         {
-            using (OleDbConnection conn = new OleDbConnection(connectionString))
+            using (OleDbConnection conn = Connection(connectionString))
             using (OleDbCommand cmd = PrepareCommand(conn, cmdType, cmdText, commandParameters))
             using (OleDbDataAdapter da = new OleDbDataAdapter(cmd))
             {
@@ -39,6 +40,19 @@ namespace Solvofen.DBUtility
                 da.Fill(ds);
                 return ds;
             }
+        }
+
+        /// <summary>
+        /// 新建连接。Mono 没有实现 OleDb：它的 OleDbConnection 构造时抛出异常，而未构造完的对象在终结时再抛出，
+        /// 使整个进程退出；因此在 Mono 上不构造它，直接抛出 PlatformNotSupportedException
+        /// </summary>
+        static OleDbConnection Connection(string connectionString)
+        {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                throw new PlatformNotSupportedException("OleDb (Access) is not available on Mono");
+            }
+            return new OleDbConnection(connectionString);
         }
 
         static OleDbCommand PrepareCommand(OleDbConnection conn, CommandType cmdType, string cmdText, OleDbParameter[] commandParameters)

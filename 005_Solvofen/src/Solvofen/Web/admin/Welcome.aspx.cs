@@ -11,7 +11,7 @@ namespace Solvofen.Web.admin
         {
             if (!IsLogin())
             {
-                Goto("../login.aspx", "top");
+                Goto("login.aspx", "top");
                 return;
             }
 

@@ -130,15 +130,15 @@ namespace Solvofen.Web.admin
                         case "内容列表":
                             return "K_article/List.aspx?id=" + id;
                         case "表单提交":
-                            return "K_form/List.aspx?id=" + id;
+                            return "k_guestbook/List.aspx?id=" + id;
                         case "单页内容":
-                            return "K_channel/Modify.aspx?id=" + id;
+                            return "K_channel/channel.aspx?id=" + id;
                         default:
                             return "";
                     }
 
                 case "channel":
-                    return "K_channel/Modify.aspx?id=" + id;
+                    return "K_channel/channel.aspx?id=" + id;
                 case "config":
                     return "";
                 default:

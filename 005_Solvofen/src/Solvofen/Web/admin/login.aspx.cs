@@ -50,7 +50,7 @@ namespace Solvofen.Web.admin
                     adminServices.Update(admin);
                     Session.Add("solvofen_userinfo", admin);
                     Session.Timeout = 120;
-                    Response.Redirect("Default.aspx");
+                    Response.Redirect("default.aspx");
                 }
             }
         }

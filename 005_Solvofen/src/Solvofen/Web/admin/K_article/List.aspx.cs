@@ -105,7 +105,7 @@ namespace Solvofen.Web.admin.K_article
                     articlemodel.Istop = (articlemodel.Istop + 1) % 2;
                     if (BLLarticle.Update(articlemodel))
                     {
-                        this.ShowSuccess("修改置顶状态成功！", "list.aspx?id=" + id);
+                        this.ShowSuccess("修改置顶状态成功！", "List.aspx?id=" + id);
                     }
                     else
                     {
@@ -122,7 +122,7 @@ namespace Solvofen.Web.admin.K_article
 
                     if (BLLarticle.Update(articlemodel))
                     {
-                        this.ShowSuccess("修改推荐状态成功！", "list.aspx?id=" + id);
+                        this.ShowSuccess("修改推荐状态成功！", "List.aspx?id=" + id);
                     }
                     else
                     {
@@ -138,7 +138,7 @@ namespace Solvofen.Web.admin.K_article
                     if (BLLarticle.Delete(articleId))
                     {
 
-                        this.ShowSuccess("删除文章成功！", "list.aspx?id=" + id);
+                        this.ShowSuccess("删除文章成功！", "List.aspx?id=" + id);
                     }
                     else
                     {
@@ -176,7 +176,7 @@ namespace Solvofen.Web.admin.K_article
             }
             if (BLLarticle.ChangeChannel(id, newid))
             {
-                this.ShowSuccess("转移文章成功！", "list.aspx?id=" + id);
+                this.ShowSuccess("转移文章成功！", "List.aspx?id=" + id);
             }
             else
             {

@@ -74,7 +74,7 @@ namespace Solvofen.Web.admin.k_admin
                         {
                             if (BLLadmin.Delete(id))
                             {
-                                this.ShowSuccess("删除管理员成功", "list.aspx");
+                                this.ShowSuccess("删除管理员成功", "List.aspx");
                             }
                             else
                             {

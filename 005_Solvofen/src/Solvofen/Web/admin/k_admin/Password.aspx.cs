@@ -16,7 +16,7 @@ namespace Solvofen.Web.admin.k_admin
         {
             if (!Solvofen.Web.UI.admin.IsLogin())
             {
-                Goto("login.aspx", "top");
+                Goto("../login.aspx", "top");
                 return;
             }
 

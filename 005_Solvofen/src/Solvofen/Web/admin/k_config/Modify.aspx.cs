@@ -84,7 +84,7 @@ namespace Solvofen.Web.admin.k_config
                 model.Sitename= "";
                 if (bll.Add(model) > 0)
                 {
-                    ShowError("网站配置错误，已经重新初始化", "modify.aspx");
+                    ShowError("网站配置错误，已经重新初始化", "Modify.aspx");
                 }
                 else
                 {

@@ -25,7 +25,7 @@ namespace Solvofen.Web.admin.k_data
 
             DataHelper datahelper = new DataHelper();
             string FileName = DropDownList1.SelectedValue.Trim();
-            ShowSuccess(datahelper.RecoverUp(FileName), "modify.aspx");
+            ShowSuccess(datahelper.RecoverUp(FileName), "Modify.aspx");
             
             
         }
@@ -42,12 +42,12 @@ namespace Solvofen.Web.admin.k_data
             {
                 string FileName = DropDownList1.SelectedValue.Trim();
                 File.Delete(Server.MapPath("/App_Data/" + FileName));
-                ShowSuccess("删除成功", "modify.aspx");
+                ShowSuccess("删除成功", "Modify.aspx");
             }
             catch (Exception)
             {
 
-                ShowError("删除失败", "modify.aspx");
+                ShowError("删除失败", "Modify.aspx");
             }
         }
 
@@ -60,7 +60,7 @@ namespace Solvofen.Web.admin.k_data
             }
 
             DataHelper datahelper = new DataHelper();
-            ShowSuccess(datahelper.BackUp(), "modify.aspx");
+            ShowSuccess(datahelper.BackUp(), "Modify.aspx");
         }
     }
 }

@@ -86,7 +86,7 @@ namespace Solvofen.Web.admin.k_guestbook
                        }
                        if (BLL.Delete(currentid))
                        {
-                           ShowSuccess("删除留言成功！", "list.aspx?id=" + id);
+                           ShowSuccess("删除留言成功！", "List.aspx?id=" + id);
                        }
                        else
                        {
@@ -123,7 +123,7 @@ namespace Solvofen.Web.admin.k_guestbook
                     }
                     if (BLL.Delete(currentid))
                     {
-                        ShowSuccess("删除留言成功！", "list.aspx?id=" + id);
+                        ShowSuccess("删除留言成功！", "List.aspx?id=" + id);
                     }
                     else
                     {

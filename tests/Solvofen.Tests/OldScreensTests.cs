@@ -1,0 +1,62 @@
+using System.Linq;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Solvofen.Tests
+{
+    /// <summary>
+    /// The older Access version's screens (/admin/, /verifyimage.aspx) over HTTP: only what runs
+    /// without its database (Mono has no OleDb).
+    /// </summary>
+    public class OldScreensTests
+    {
+        public OldScreensTests()
+        {
+            // The site's Global sends the first request of a fresh application to the installer.
+            Site.EnsureInstalled();
+        }
+
+        /// <summary>Posts the login form of /admin/login.aspx as its image button does; returns Label1.</summary>
+        static string Login(Site.Browser b, string user, string password)
+        {
+            string page = b.Text(b.Get("/admin/login.aspx"));
+            var form = Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"").Cast<Match>()
+                .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            form["TextBox1"] = user;
+            form["TextBox2"] = password;
+            form["ImageButton1.x"] = "10";
+            form["ImageButton1.y"] = "10";
+            return Regex.Match(b.Text(b.PostForm("/admin/login.aspx", form)), "id=\"Label1\"[^>]*>([^<]*)<").Groups[1].Value;
+        }
+
+        [Fact]
+        public void LoginRefusesAnEmptyUserNameOrPassword()
+        {
+            var b = new Site.Browser();
+            Assert.Equal("用户名不能为空", Login(b, " ", "admin"));
+            Assert.Equal("密码不能为空", Login(b, "admin", ""));
+        }
+
+        [Fact]
+        public void CaptchaIsAGifWhoseCodeIsInItsCookie()
+        {
+            var b = new Site.Browser();
+            var response = b.Get("/verifyimage.aspx");
+            Assert.Equal("image/gif", response.Content.Headers.ContentType.MediaType.ToLower());
+            Assert.Equal("GIF", System.Text.Encoding.ASCII.GetString(response.Content.ReadAsByteArrayAsync().Result, 0, 3));
+            Assert.NotEmpty(b.Cookies.GetCookies(new System.Uri(Site.Url))["CheckCode"].Value);
+        }
+
+        [Fact]
+        public void AdminPagesWithoutASessionSendTheVisitorToTheLogin()
+        {
+            var b = new Site.Browser();
+            var frames = b.Get("/admin/default.aspx");
+            Assert.Equal(HttpStatusCode.Found, frames.StatusCode);
+            Assert.EndsWith("/admin/login.aspx", frames.Headers.Location.OriginalString);
+            // A page inside the frames asks the frame page to load the login in the whole window.
+            Assert.Contains("parent.goto(\"../login.aspx\",\"top\")", b.Text(b.Get("/admin/K_article/List.aspx?id=1")));
+        }
+    }
+}
