@@ -60,14 +60,12 @@ namespace Solvofen.BLL
             // it first runs.
             if (timepost == "")
             {
-                Log.WriteTime(txt, DateTime.Now.ToString());
+                Log.WriteTime(txt, DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 postdate = DateTime.Now;
             }
             else
             {
-                // The stamp is written and read with the current culture's date format; a culture
-                // change between runs can make this throw.
-                postdate = Convert.ToDateTime(timepost);
+                postdate = Convert.ToDateTime(timepost, System.Globalization.CultureInfo.InvariantCulture);
             }
 
             Boolean isupdate = false;
@@ -103,7 +101,7 @@ namespace Solvofen.BLL
                 if (isupdate)
                 {
                     //更新时间
-                    var nowTiem = DateTime.Now.ToString();
+                    var nowTiem = DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture);
                     Log.WriteTime(txt,nowTiem);
                 }
 

@@ -186,7 +186,7 @@ namespace Solvofen.Tests
 
                 JObject files = JObject.Parse(b.Post("Theme.ashx?Act=GetFileList", "Theme", E(dir), "Filepath", E("footer.html")));
                 Assert.Equal(File.ReadAllText(Path.Combine(path, "footer.html")), StringHelper.UnEscape((string)files["FileInfo"]));
-                string link = "Modify.aspx?theme=" + dir + "&filepath=footer.html";
+                string link = "modify.aspx?theme=" + dir + "&filepath=footer.html";
                 Assert.Contains("'" + link + "'", (string)files["HtmlList"]);
                 Assert.Contains("filepath=style.css'", (string)files["CssList"]);
                 Assert.Equal(HttpStatusCode.OK, b.Get("/kzcms/admin/k_theme/" + link).StatusCode);

@@ -84,132 +84,42 @@ namespace Solvofen.Model
         /// </summary>
         public string Img { get; set; }
         /// <summary>
-        /// 自定义字段标题1
+        /// 自定义字段标题1–16
         /// </summary>
         public string T1 { get; set; }
-        /// <summary>
-        /// 自定义字段标题2
-        /// </summary>
         public string T2 { get; set; }
-        /// <summary>
-        /// 自定义字段标题3
-        /// </summary>
         public string T3 { get; set; }
-        /// <summary>
-        /// 自定义字段标题4
-        /// </summary>
         public string T4 { get; set; }
-        /// <summary>
-        /// 自定义字段标题5
-        /// </summary>
         public string T5 { get; set; }
-        /// <summary>
-        /// 自定义字段标题6
-        /// </summary>
         public string T6 { get; set; }
-        /// <summary>
-        /// 自定义字段标题7
-        /// </summary>
         public string T7 { get; set; }
-        /// <summary>
-        /// 自定义字段标题8
-        /// </summary>
         public string T8 { get; set; }
-        /// <summary>
-        /// 自定义字段标题9
-        /// </summary>
         public string T9 { get; set; }
-        /// <summary>
-        /// 自定义字段标题10
-        /// </summary>
         public string T10 { get; set; }
-        /// <summary>
-        /// 自定义字段标题11
-        /// </summary>
         public string T11 { get; set; }
-        /// <summary>
-        /// 自定义字段标题12
-        /// </summary>
         public string T12 { get; set; }
-        /// <summary>
-        /// 自定义字段标题13
-        /// </summary>
         public string T13 { get; set; }
-        /// <summary>
-        /// 自定义字段标题14
-        /// </summary>
         public string T14 { get; set; }
-        /// <summary>
-        /// 自定义字段标题15
-        /// </summary>
         public string T15 { get; set; }
-        /// <summary>
-        /// 自定义字段标题16
-        /// </summary>
         public string T16 { get; set; }
         /// <summary>
-        /// 自定义字段设置（非空为必填）1
+        /// 自定义字段设置（非空为必填）1–16
         /// </summary>
         public string C1 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）2
-        /// </summary>
         public string C2 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）3
-        /// </summary>
         public string C3 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）4
-        /// </summary>
         public string C4 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）5
-        /// </summary>
         public string C5 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）6
-        /// </summary>
         public string C6 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）7
-        /// </summary>
         public string C7 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）8
-        /// </summary>
         public string C8 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）9
-        /// </summary>
         public string C9 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）10
-        /// </summary>
         public string C10 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）11
-        /// </summary>
         public string C11 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）12
-        /// </summary>
         public string C12 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）13
-        /// </summary>
         public string C13 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）14
-        /// </summary>
         public string C14 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）15
-        /// </summary>
         public string C15 { get; set; }
-        /// <summary>
-        /// 自定义字段设置（非空为必填）16
-        /// </summary>
         public string C16 { get; set; }
         /// <summary>
         /// 英文简称（页面地址）

@@ -44,132 +44,42 @@ namespace Solvofen.Model
         /// </summary>
         public int? Userid { get; set; }
         /// <summary>
-        /// 字段标题1
+        /// 字段标题1–16
         /// </summary>
         public string T1 { get; set; }
-        /// <summary>
-        /// 字段标题2
-        /// </summary>
         public string T2 { get; set; }
-        /// <summary>
-        /// 字段标题3
-        /// </summary>
         public string T3 { get; set; }
-        /// <summary>
-        /// 字段标题4
-        /// </summary>
         public string T4 { get; set; }
-        /// <summary>
-        /// 字段标题5
-        /// </summary>
         public string T5 { get; set; }
-        /// <summary>
-        /// 字段标题6
-        /// </summary>
         public string T6 { get; set; }
-        /// <summary>
-        /// 字段标题7
-        /// </summary>
         public string T7 { get; set; }
-        /// <summary>
-        /// 字段标题8
-        /// </summary>
         public string T8 { get; set; }
-        /// <summary>
-        /// 字段标题9
-        /// </summary>
         public string T9 { get; set; }
-        /// <summary>
-        /// 字段标题10
-        /// </summary>
         public string T10 { get; set; }
-        /// <summary>
-        /// 字段标题11
-        /// </summary>
         public string T11 { get; set; }
-        /// <summary>
-        /// 字段标题12
-        /// </summary>
         public string T12 { get; set; }
-        /// <summary>
-        /// 字段标题13
-        /// </summary>
         public string T13 { get; set; }
-        /// <summary>
-        /// 字段标题14
-        /// </summary>
         public string T14 { get; set; }
-        /// <summary>
-        /// 字段标题15
-        /// </summary>
         public string T15 { get; set; }
-        /// <summary>
-        /// 字段标题16
-        /// </summary>
         public string T16 { get; set; }
         /// <summary>
-        /// 提交的字段值1
+        /// 提交的字段值1–16
         /// </summary>
         public string C1 { get; set; }
-        /// <summary>
-        /// 提交的字段值2
-        /// </summary>
         public string C2 { get; set; }
-        /// <summary>
-        /// 提交的字段值3
-        /// </summary>
         public string C3 { get; set; }
-        /// <summary>
-        /// 提交的字段值4
-        /// </summary>
         public string C4 { get; set; }
-        /// <summary>
-        /// 提交的字段值5
-        /// </summary>
         public string C5 { get; set; }
-        /// <summary>
-        /// 提交的字段值6
-        /// </summary>
         public string C6 { get; set; }
-        /// <summary>
-        /// 提交的字段值7
-        /// </summary>
         public string C7 { get; set; }
-        /// <summary>
-        /// 提交的字段值8
-        /// </summary>
         public string C8 { get; set; }
-        /// <summary>
-        /// 提交的字段值9
-        /// </summary>
         public string C9 { get; set; }
-        /// <summary>
-        /// 提交的字段值10
-        /// </summary>
         public string C10 { get; set; }
-        /// <summary>
-        /// 提交的字段值11
-        /// </summary>
         public string C11 { get; set; }
-        /// <summary>
-        /// 提交的字段值12
-        /// </summary>
         public string C12 { get; set; }
-        /// <summary>
-        /// 提交的字段值13
-        /// </summary>
         public string C13 { get; set; }
-        /// <summary>
-        /// 提交的字段值14
-        /// </summary>
         public string C14 { get; set; }
-        /// <summary>
-        /// 提交的字段值15
-        /// </summary>
         public string C15 { get; set; }
-        /// <summary>
-        /// 提交的字段值16
-        /// </summary>
         public string C16 { get; set; }
     }
 }

@@ -170,7 +170,7 @@ namespace Web.admin.Server
 					}
 					if (f.Extension == ".html")
 					{
-						HtmlList += "<li><a href='Modify.aspx?theme=" + Theme + "&filepath=" + f.Name + "'><span class='nonessential'>(" + f.Name + ")</span></a></li>";
+						HtmlList += "<li><a href='modify.aspx?theme=" + Theme + "&filepath=" + f.Name + "'><span class='nonessential'>(" + f.Name + ")</span></a></li>";
 					}
 				}
 			}
@@ -187,7 +187,7 @@ namespace Web.admin.Server
 					}
 					if (f.Extension == ".css")
 					{
-						CssList += "<li><a href='Modify.aspx?theme=" + Theme + "&filepath=" + f.Name + "'><span class='nonessential'>(" + f.Name + ")</span></a></li>";
+						CssList += "<li><a href='modify.aspx?theme=" + Theme + "&filepath=" + f.Name + "'><span class='nonessential'>(" + f.Name + ")</span></a></li>";
 					}
 				}
 			}

@@ -1,0 +1,119 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Xml;
+using Solvofen.BLL;
+using Solvofen.Common;
+using Xunit;
+
+namespace Solvofen.Tests
+{
+    /// <summary>
+    /// The timed tasks: Autotask called directly on the site's database (task times in this directory's
+    /// App_Data/Task), the sitemaps through the admin's "update sitemap" on the site, since the route
+    /// rules are read through the web request.
+    /// </summary>
+    public class TaskTests
+    {
+        public TaskTests()
+        {
+            Site.EnsureInstalled();
+        }
+
+        /// <summary>
+        /// Runs call in a new AppDomain configured by the site's web.config. Under Mono, once System.Web
+        /// has started in a domain (earlier tests, Log's path mapping), the domain's configuration is the
+        /// web one, without the site's connection string: Entity Framework is started first.
+        /// </summary>
+        static void OnSiteDatabase(CrossAppDomainDelegate call)
+        {
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            setup.ConfigurationFile = Site.WebConfig;
+            AppDomain domain = AppDomain.CreateDomain("Solvofen", null, setup);
+            try
+            {
+                domain.DoCallBack(() => new BLL.Config().GetMaxModel());
+                domain.DoCallBack(call);
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        static int Article(int channel, int state, DateTime tasktime)
+        {
+            return Convert.ToInt32(Site.Sql("INSERT INTO Article (Title,Filename,Content,Type,Addtime,Updatetime,Tasktime,Clicks,Adminid,Areaid,Specialid,State,IsTop,Digg,Bury,CostPrice,Price,Quantity,Channelid,Modelid)"
+                + " VALUES (@t,'','内容','文章',NOW(),NOW(),@tt,0,1,0,0,@s,0,0,0,0,0,0,@c,1); SELECT LAST_INSERT_ID()", "@t", Guid.NewGuid().ToString("N"), "@tt", tasktime, "@s", state, "@c", channel));
+        }
+
+        static int State(int article)
+        {
+            return Convert.ToInt32(Site.Sql("SELECT State FROM Article WHERE ID=@id", "@id", article));
+        }
+
+        [Fact]
+        public void PostArticlePublishesDueArticlesEveryFiveMinutesWhateverTheCulture()
+        {
+            int channel = Convert.ToInt32(Site.Sql("SELECT MIN(ID) FROM Channel"));
+            int due = Article(channel, 2, DateTime.Now.AddMinutes(-1)), later = Article(channel, 2, DateTime.Now.AddMinutes(2));
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // The first check only writes the time; the next, in another culture, reads it back.
+                File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "App_Data/Task/PostArticle.txt"));
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Autotask.update("PostArticle", 5);
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                Autotask.update("PostArticle", 5);
+                Thread.CurrentThread.CurrentCulture = culture;
+                Assert.Equal(2, State(due));
+
+                Log.WriteTime("PostArticle", DateTime.Now.AddMinutes(-6).ToString(CultureInfo.InvariantCulture));
+                OnSiteDatabase(() => Autotask.update("PostArticle", 5));
+                Assert.Equal(0, State(due));
+                Assert.Equal(2, State(later));
+                Assert.InRange(DateTime.Now - Convert.ToDateTime(Log.ReadTime("PostArticle"), CultureInfo.InvariantCulture), TimeSpan.Zero, TimeSpan.FromMinutes(1));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                Site.Sql("DELETE FROM Article WHERE ID IN (@a,@b)", "@a", due, "@b", later);
+            }
+        }
+
+        [Fact]
+        public void SitemapsListEveryChannelAndArticleByTheRouteRules()
+        {
+            string name = "s" + Guid.NewGuid().ToString("N").Substring(0, 12);
+            int channel = Convert.ToInt32(Site.Sql("INSERT INTO Channel (Name,Filename,Sortid,Parentid,Treelist,Depth,Showintop,Showinbottom,State,Url,Target,ListTheme,PageTheme,Remark,SeoTitle,SeoKeywords,SeoDescription,DefaultModelid,ShowArea)"
+                + " VALUES ('地图栏目',@f,99,0,'',1,1,0,1,'','','List.html','Article.html','','','','',1,0); SELECT LAST_INSERT_ID()", "@f", name));
+            int article = Article(channel, 0, DateTime.Now);
+            object url = Site.Sql("SELECT Url FROM Config WHERE ID=1");
+            Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", Site.Url);
+            try
+            {
+                Site.Browser b = new Site.Browser().Login("admin", "admin");
+                Assert.Equal("{\"S\":\"1\",\"Msg\":\"更新网站地图成功\"}", b.Post("Cache.ashx?Act=UpdateSitemap"));
+                // Home, every channel without its own Url, every article, feedback, every search word.
+                long count = 2 + Convert.ToInt64(Site.Sql("SELECT (SELECT COUNT(*) FROM Channel WHERE IFNULL(Url,'')='') + (SELECT COUNT(*) FROM Article) + (SELECT COUNT(*) FROM Search)"));
+                foreach (string file in new[] { "/baidusitemap.xml", "/googlesitemap.xml" })
+                {
+                    XmlDocument map = new XmlDocument();
+                    map.LoadXml(b.Text(b.Get(file)));
+                    string[] locs = map.GetElementsByTagName("loc").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+                    Assert.Equal(count, locs.Length);
+                    Assert.Contains(Site.Url + "/" + name, locs);
+                    Assert.Contains(Site.Url + "/" + name + "/" + article + ".html", locs);
+                }
+            }
+            finally
+            {
+                Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", url);
+                Site.Sql("DELETE FROM Article WHERE Channelid=@c; DELETE FROM Channel WHERE ID=@c", "@c", channel);
+            }
+        }
+    }
+}
