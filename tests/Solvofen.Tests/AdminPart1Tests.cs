@@ -6,6 +6,7 @@ using System.Collections.Generic;
 using Newtonsoft.Json.Linq;
 using Solvofen.Common;
 using Xunit;
+using static Solvofen.Tests.Site;
 
 namespace Solvofen.Tests
 {
@@ -22,12 +23,6 @@ namespace Solvofen.Tests
         {
             Site.EnsureInstalled();
         }
-
-        static string E(string s) => StringHelper.Escape(s);
-
-        static string R(string s, string msg) => "{\"S\":\"" + s + "\",\"Msg\":\"" + msg + "\"}";
-
-        static string New(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
 
         static void Redirects(HttpResponseMessage response, string location)
         {

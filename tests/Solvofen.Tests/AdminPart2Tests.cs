@@ -8,6 +8,7 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 using Solvofen.Common;
 using Xunit;
+using static Solvofen.Tests.Site;
 
 namespace Solvofen.Tests
 {
@@ -25,12 +26,6 @@ namespace Solvofen.Tests
         {
             Site.EnsureInstalled();
         }
-
-        static string E(string s) => StringHelper.Escape(s);
-
-        static string R(string s, string msg) => "{\"S\":\"" + s + "\",\"Msg\":\"" + msg + "\"}";
-
-        static string New(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
 
         static string Page(Site.Browser b, string url) => b.Text(b.Get(url));
 

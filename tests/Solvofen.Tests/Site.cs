@@ -88,6 +88,15 @@ namespace Solvofen.Tests
             return Path.Combine(dir, "005_Solvofen/site/web.config");
         }
 
+        /// <summary>A value as the admin pages send it: escape()d.</summary>
+        public static string E(string s) => Solvofen.Common.StringHelper.Escape(s);
+
+        /// <summary>A handler's {"S","Msg"} reply.</summary>
+        public static string R(string s, string msg) => "{\"S\":\"" + s + "\",\"Msg\":\"" + msg + "\"}";
+
+        /// <summary>A unique name.</summary>
+        public static string New(string prefix) => prefix + Guid.NewGuid().ToString("N").Substring(0, 10);
+
         /// <summary>The connection string the wizard wrote.</summary>
         public static string ConnectionString
         {
@@ -142,7 +151,7 @@ namespace Solvofen.Tests
 
             public Browser Login(string user, string password)
             {
-                Assert.Equal("{\"S\":\"1\",\"Msg\":\"登录成功\"}", Post("k_check.ashx?Act=Login", "Username", user, "Password", password));
+                Assert.Equal(R("1", "登录成功"), Post("k_check.ashx?Act=Login", "Username", user, "Password", password));
                 return this;
             }
         }
