@@ -7,12 +7,12 @@
 # and a built web root (dotnet build Solvofen.sln).
 set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
-RUN=${SOLVOFEN_RUN:-$ROOT/.run}
+RUN=$ROOT/.run
 SITE=${SOLVOFEN_SITE:-$ROOT/005_Solvofen/site}
-DB_PORT=${SOLVOFEN_DB_PORT:-3306}
-PORT=${SOLVOFEN_PORT:-8080}
-FCGI_PORT=${SOLVOFEN_FCGI_PORT:-9000}
-VENDOR_PORT=${SOLVOFEN_VENDOR_PORT:-8081}
+DB_PORT=3306
+PORT=8080
+FCGI_PORT=9000
+VENDOR_PORT=8081
 mkdir -p "$RUN"
 
 stop() {

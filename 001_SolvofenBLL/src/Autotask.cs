@@ -165,11 +165,11 @@ namespace Solvofen.BLL
              string Url = "";
                 try
                 {
-            Solvofen.Model.Config config = new Config().GetMaxModel();
-            if (config != null)
-            {
-                Url = config.Url;
-            }
+                    Solvofen.Model.Config config = new Config().GetMaxModel();
+                    if (config != null)
+                    {
+                        Url = config.Url;
+                    }
                     //访问网站首页
                     Thread.Sleep(10000);//释放10秒
                     // No database or an empty URL when there is no configuration throws, which is

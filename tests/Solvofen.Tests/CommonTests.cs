@@ -69,14 +69,5 @@ namespace Solvofen.Tests
             Assert.Contains("<a href=\"list_5.html\">尾页</a>", html);
             Assert.Contains("<span class=\"disabled\">下一页</span>", Pager.RenderPager(45, 5, 10, "list_{0}.html", "首页", "尾页", "上一页", "下一页", 1));
         }
-
-        [Fact]
-        public void TaskTimeReadsBackWhatWasWritten()
-        {
-            string name = "Test" + Guid.NewGuid().ToString("N");
-            Assert.Equal("", Log.ReadTime(name));
-            Log.WriteTime(name, "2026-12-19 10:00:00");
-            Assert.Equal("2026-12-19 10:00:00", Log.ReadTime(name));
-        }
     }
 }

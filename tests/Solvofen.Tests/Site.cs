@@ -25,6 +25,9 @@ namespace Solvofen.Tests
         /// <summary>The web root's web.config, which the wizard writes.</summary>
         public static readonly string WebConfig = FindWebConfig();
 
+        /// <summary>run.sh's folder: the vendor stand-in's notice and reports.</summary>
+        public static readonly string Run = Path.GetFullPath(Path.Combine(WebConfig, "../../../.run"));
+
         /// <summary>What the wizard answered when this run installed the site (null when it was installed before).</summary>
         public static string EmptyFieldReply, InstallRedirect;
 

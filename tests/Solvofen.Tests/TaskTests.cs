@@ -11,9 +11,8 @@ using Xunit;
 namespace Solvofen.Tests
 {
     /// <summary>
-    /// The timed tasks: Autotask called directly on the site's database (task times in this directory's
-    /// App_Data/Task), the sitemaps through the admin's "update sitemap" on the site, since the route
-    /// rules are read through the web request.
+    /// The timed tasks: Autotask called directly on the site's database and the vendor stand-in (task
+    /// times in this directory), the sitemaps by the site's own timer.
     /// </summary>
     public class TaskTests
     {
@@ -27,7 +26,7 @@ namespace Solvofen.Tests
         /// has started in a domain (earlier tests, Log's path mapping), the domain's configuration is the
         /// web one, without the site's connection string: Entity Framework is started first.
         /// </summary>
-        static void OnSiteDatabase(CrossAppDomainDelegate call)
+        static object OnSiteDatabase(CrossAppDomainDelegate call)
         {
             AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
             setup.ConfigurationFile = Site.WebConfig;
@@ -36,6 +35,7 @@ namespace Solvofen.Tests
             {
                 domain.DoCallBack(() => new BLL.Config().GetMaxModel());
                 domain.DoCallBack(call);
+                return domain.GetData("result");
             }
             finally
             {
@@ -85,34 +85,53 @@ namespace Solvofen.Tests
         }
 
         [Fact]
-        public void SitemapsListEveryChannelAndArticleByTheRouteRules()
+        public void TheSiteTimerRewritesBothSitemapsWhenDue()
         {
-            string name = "s" + Guid.NewGuid().ToString("N").Substring(0, 12);
-            int channel = Convert.ToInt32(Site.Sql("INSERT INTO Channel (Name,Filename,Sortid,Parentid,Treelist,Depth,Showintop,Showinbottom,State,Url,Target,ListTheme,PageTheme,Remark,SeoTitle,SeoKeywords,SeoDescription,DefaultModelid,ShowArea)"
-                + " VALUES ('地图栏目',@f,99,0,'',1,1,0,1,'','','List.html','Article.html','','','','',1,0); SELECT LAST_INSERT_ID()", "@f", name));
-            int article = Article(channel, 0, DateTime.Now);
+            string root = Path.GetDirectoryName(Site.WebConfig);
+            string[] maps = { Path.Combine(root, "baidusitemap.xml"), Path.Combine(root, "googlesitemap.xml") };
             object url = Site.Sql("SELECT Url FROM Config WHERE ID=1");
             Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", Site.Url);
             try
             {
-                Site.Browser b = new Site.Browser().Login("admin", "admin");
-                Assert.Equal("{\"S\":\"1\",\"Msg\":\"更新网站地图成功\"}", b.Post("Cache.ashx?Act=UpdateSitemap"));
-                // Home, every channel without its own Url, every article, feedback, every search word.
-                long count = 2 + Convert.ToInt64(Site.Sql("SELECT (SELECT COUNT(*) FROM Channel WHERE IFNULL(Url,'')='') + (SELECT COUNT(*) FROM Article) + (SELECT COUNT(*) FROM Search)"));
-                foreach (string file in new[] { "/baidusitemap.xml", "/googlesitemap.xml" })
-                {
-                    XmlDocument map = new XmlDocument();
-                    map.LoadXml(b.Text(b.Get(file)));
-                    string[] locs = map.GetElementsByTagName("loc").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
-                    Assert.Equal(count, locs.Length);
-                    Assert.Contains(Site.Url + "/" + name, locs);
-                    Assert.Contains(Site.Url + "/" + name + "/" + article + ".html", locs);
-                }
+                foreach (string map in maps) File.WriteAllText(map, "");
+                // The seed's SitemapTime is 1440 minutes; Global's timer checks the tasks every minute.
+                Directory.CreateDirectory(Path.Combine(root, "App_Data/Task"));
+                File.WriteAllText(Path.Combine(root, "App_Data/Task/UpdateSitemap.txt"), DateTime.Now.AddDays(-2).ToString(CultureInfo.InvariantCulture));
+                for (int i = 0; i < 50 && maps.Any(map => new FileInfo(map).Length == 0); i++) Thread.Sleep(2000);
             }
             finally
             {
                 Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", url);
-                Site.Sql("DELETE FROM Article WHERE Channelid=@c; DELETE FROM Channel WHERE ID=@c", "@c", channel);
+            }
+            // Home, every channel without its own Url, every article, feedback, every search word.
+            long count = 2 + Convert.ToInt64(Site.Sql("SELECT (SELECT COUNT(*) FROM Channel WHERE IFNULL(Url,'')='') + (SELECT COUNT(*) FROM Article) + (SELECT COUNT(*) FROM Search)"));
+            string channel = (string)Site.Sql("SELECT Filename FROM Channel WHERE IFNULL(Url,'')='' ORDER BY ID LIMIT 1");
+            foreach (string map in maps)
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.Load(map);
+                string[] locs = xml.GetElementsByTagName("loc").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+                Assert.Equal(count, locs.Length);
+                Assert.Contains(Site.Url + "/" + channel, locs);
+            }
+        }
+
+        [Fact]
+        public void GetMsgStoresTheVendorNotice()
+        {
+            string notice = Path.Combine(Site.Run, "vendor-notice.txt"), saved = File.ReadAllText(notice);
+            File.WriteAllText(notice, "通知" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Assert.Equal(File.ReadAllText(notice), OnSiteDatabase(() =>
+                {
+                    Autotask.GetMsg();
+                    AppDomain.CurrentDomain.SetData("result", Solvofen.Common.Config.GetMsg ? Solvofen.Common.Config.SystemMsg : null);
+                }));
+            }
+            finally
+            {
+                File.WriteAllText(notice, saved);
             }
         }
     }

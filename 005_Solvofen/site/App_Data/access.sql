@@ -2,7 +2,7 @@
 -- Solvofen.DBUtility.OleDbHelper): Jet SQL for App_Data/solvofen.mdb, the file that the connection
 -- string ConnectionStringACCESS in web.config names
 -- (Provider=Microsoft.Jet.OLEDB.4.0;Data Source=|DataDirectory|solvofen.mdb).
--- Jet runs one statement per command: run each statement below (ended by ";") on its own through
+-- Jet runs one statement per command: run each line below that ends in ";" on its own through
 -- OleDb, against a new empty .mdb. Windows only: Mono has no System.Data.OleDb and Jet is Windows-only.
 -- Dates are kept as text, as the code writes DateTime.Now.ToString().
 -- The seeded admin logs in at /admin/login.aspx as admin / admin (password stored as jiami.MD5).
