@@ -101,22 +101,9 @@ namespace Solvofen.DAL
 		/// </summary>
 		public Solvofen.Model.admin GetModel(int ID)
 		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select  top 1 ID,Username,[Password],Nickname,Purview,Superadmin,Lasttime from k_admin ");
-			strSql.Append(" where ID=@ID");
-			OleDbParameter[] parameters = {
-					new OleDbParameter("@ID", OleDbType.Integer,4)			};
-			parameters[0].Value = ID;
-
-			DataSet ds=OleDbHelper.ExecuteDataset(Conn.ConnectionStringACCESS, CommandType.Text, strSql.ToString(), parameters);
-			if(ds.Tables[0].Rows.Count>0)
-			{
-				return DataRowToModel(ds.Tables[0].Rows[0]);
-			}
-			else
-			{
-				return null;
-			}
+			OleDbParameter parameter = new OleDbParameter("@ID", OleDbType.Integer,4);
+			parameter.Value = ID;
+			return GetModelWhere("ID=@ID", parameter);
 		}
 
 		/// <summary>
@@ -124,14 +111,17 @@ namespace Solvofen.DAL
 		/// </summary>
 		public Solvofen.Model.admin GetModel(string Username)
 		{
-			StringBuilder strSql=new StringBuilder();
-			strSql.Append("select  top 1 ID,Username,[Password],Nickname,Purview,Superadmin,Lasttime from k_admin ");
-			strSql.Append(" where Username=@Username");
-			OleDbParameter[] parameters = {
-					new OleDbParameter("@Username", OleDbType.VarChar,50)			};
-			parameters[0].Value = Username;
+			OleDbParameter parameter = new OleDbParameter("@Username", OleDbType.VarChar,50);
+			parameter.Value = Username;
+			return GetModelWhere("Username=@Username", parameter);
+		}
 
-			DataSet ds=OleDbHelper.ExecuteDataset(Conn.ConnectionStringACCESS, CommandType.Text, strSql.ToString(), parameters);
+		/// <summary>
+		/// 按条件得到第一个对象实体，没有时为 null
+		/// </summary>
+		private Solvofen.Model.admin GetModelWhere(string where, OleDbParameter parameter)
+		{
+			DataSet ds=OleDbHelper.ExecuteDataset(Conn.ConnectionStringACCESS, CommandType.Text, "select  top 1 ID,Username,[Password],Nickname,Purview,Superadmin,Lasttime from k_admin where "+where, parameter);
 			if(ds.Tables[0].Rows.Count>0)
 			{
 				return DataRowToModel(ds.Tables[0].Rows[0]);

@@ -20,8 +20,6 @@ namespace Solvofen.Tests
     [Collection("Admin console")]
     public class AdminPart2Tests
     {
-        static readonly string Root = Path.GetDirectoryName(Site.WebConfig);
-
         public AdminPart2Tests()
         {
             Site.EnsureInstalled();
@@ -290,15 +288,7 @@ namespace Solvofen.Tests
             {
                 Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", url);
             }
-            // The home page and the feedback page, every channel without its own Url, every article and every search word.
-            long count = 2 + Convert.ToInt64(Site.Sql("SELECT (SELECT COUNT(*) FROM Channel WHERE Url IS NULL OR Url='') + (SELECT COUNT(*) FROM Article) + (SELECT COUNT(*) FROM Search)"));
-            string file = (string)Site.Sql("SELECT Filename FROM Channel WHERE Url IS NULL OR Url='' ORDER BY ID LIMIT 1");
-            foreach (string map in new[] { "/baidusitemap.xml", "/googlesitemap.xml" })
-            {
-                string xml = Page(b, map);
-                Assert.Equal(count, Regex.Matches(xml, "<loc>").Count);
-                Assert.Contains("<loc>" + Site.Url + "/" + file + "</loc>", xml);
-            }
+            SitemapsListEverything();
         }
     }
 }

@@ -138,7 +138,7 @@ namespace Solvofen.Tests
         public void AnErrorOnAPageIsLoggedAndReported()
         {
             string url = "/" + data.Filename + "/99999999999.html", reports = Path.Combine(Site.Run, "vendor-reports.txt");
-            string log = Path.Combine(Path.GetDirectoryName(Site.WebConfig), "App_Data/Log/" + DateTime.Now.ToString("yyyyMMdd") + ".log");
+            string log = Path.Combine(Site.Root, "App_Data/Log/" + DateTime.Now.ToString("yyyyMMdd") + ".log");
             string before = File.Exists(log) ? File.ReadAllText(log) : "";
             Get(url, HttpStatusCode.InternalServerError);
             Assert.Contains("OverflowException", File.ReadAllText(log).Substring(before.Length));

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -22,11 +23,14 @@ namespace Solvofen.Tests
     {
         public static readonly string Url = Environment.GetEnvironmentVariable("SOLVOFEN_URL") ?? "http://127.0.0.1:8080";
 
+        /// <summary>The web root.</summary>
+        public static readonly string Root = FindRoot();
+
         /// <summary>The web root's web.config, which the wizard writes.</summary>
-        public static readonly string WebConfig = FindWebConfig();
+        public static readonly string WebConfig = Path.Combine(Root, "web.config");
 
         /// <summary>run.sh's folder: the vendor stand-in's notice and reports.</summary>
-        public static readonly string Run = Path.GetFullPath(Path.Combine(WebConfig, "../../../.run"));
+        public static readonly string Run = Path.GetFullPath(Path.Combine(Root, "../../.run"));
 
         /// <summary>What the wizard answered when this run installed the site (null when it was installed before).</summary>
         public static string EmptyFieldReply, InstallRedirect;
@@ -82,13 +86,13 @@ namespace Solvofen.Tests
             return Regex.Match(page, "id=\"Label8\"[^>]*>([^<]*)<").Groups[1].Value;
         }
 
-        static string FindWebConfig()
+        static string FindRoot()
         {
             string site = Environment.GetEnvironmentVariable("SOLVOFEN_SITE");
-            if (site != null) return Path.Combine(site, "web.config");
+            if (site != null) return site;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "005_Solvofen/site/web.config"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            return Path.Combine(dir, "005_Solvofen/site/web.config");
+            return Path.Combine(dir, "005_Solvofen/site");
         }
 
         /// <summary>A value as the admin pages send it: escape()d.</summary>
@@ -120,6 +124,25 @@ namespace Solvofen.Tests
                 MySqlCommand command = new MySqlCommand(sql, connection);
                 for (int i = 0; i < args.Length; i += 2) command.Parameters.AddWithValue((string)args[i], args[i + 1]);
                 return command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Checks both sitemaps as the site serves them: the home page and the feedback page, every channel
+        /// without its own Url (the first of them by ID checked by name), every article and every search word.
+        /// </summary>
+        public static void SitemapsListEverything()
+        {
+            long count = 2 + Convert.ToInt64(Sql("SELECT (SELECT COUNT(*) FROM Channel WHERE IFNULL(Url,'')='') + (SELECT COUNT(*) FROM Article) + (SELECT COUNT(*) FROM Search)"));
+            string channel = (string)Sql("SELECT Filename FROM Channel WHERE IFNULL(Url,'')='' ORDER BY ID LIMIT 1");
+            Browser b = new Browser();
+            foreach (string map in new[] { "/baidusitemap.xml", "/googlesitemap.xml" })
+            {
+                XmlDocument xml = new XmlDocument();
+                xml.LoadXml(b.Text(b.Get(map)));
+                string[] locs = xml.GetElementsByTagName("loc").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
+                Assert.Equal(count, locs.Length);
+                Assert.Contains(Url + "/" + channel, locs);
             }
         }
 

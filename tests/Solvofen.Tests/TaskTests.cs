@@ -3,7 +3,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Threading;
-using System.Xml;
 using Solvofen.BLL;
 using Solvofen.Common;
 using Xunit;
@@ -87,33 +86,22 @@ namespace Solvofen.Tests
         [Fact]
         public void TheSiteTimerRewritesBothSitemapsWhenDue()
         {
-            string root = Path.GetDirectoryName(Site.WebConfig);
-            string[] maps = { Path.Combine(root, "baidusitemap.xml"), Path.Combine(root, "googlesitemap.xml") };
+            string[] maps = { Path.Combine(Site.Root, "baidusitemap.xml"), Path.Combine(Site.Root, "googlesitemap.xml") };
             object url = Site.Sql("SELECT Url FROM Config WHERE ID=1");
             Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", Site.Url);
             try
             {
                 foreach (string map in maps) File.WriteAllText(map, "");
                 // The seed's SitemapTime is 1440 minutes; Global's timer checks the tasks every minute.
-                Directory.CreateDirectory(Path.Combine(root, "App_Data/Task"));
-                File.WriteAllText(Path.Combine(root, "App_Data/Task/UpdateSitemap.txt"), DateTime.Now.AddDays(-2).ToString(CultureInfo.InvariantCulture));
+                Directory.CreateDirectory(Path.Combine(Site.Root, "App_Data/Task"));
+                File.WriteAllText(Path.Combine(Site.Root, "App_Data/Task/UpdateSitemap.txt"), DateTime.Now.AddDays(-2).ToString(CultureInfo.InvariantCulture));
                 for (int i = 0; i < 50 && maps.Any(map => new FileInfo(map).Length == 0); i++) Thread.Sleep(2000);
             }
             finally
             {
                 Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", url);
             }
-            // Home, every channel without its own Url, every article, feedback, every search word.
-            long count = 2 + Convert.ToInt64(Site.Sql("SELECT (SELECT COUNT(*) FROM Channel WHERE IFNULL(Url,'')='') + (SELECT COUNT(*) FROM Article) + (SELECT COUNT(*) FROM Search)"));
-            string channel = (string)Site.Sql("SELECT Filename FROM Channel WHERE IFNULL(Url,'')='' ORDER BY ID LIMIT 1");
-            foreach (string map in maps)
-            {
-                XmlDocument xml = new XmlDocument();
-                xml.Load(map);
-                string[] locs = xml.GetElementsByTagName("loc").Cast<XmlNode>().Select(n => n.InnerText).ToArray();
-                Assert.Equal(count, locs.Length);
-                Assert.Contains(Site.Url + "/" + channel, locs);
-            }
+            Site.SitemapsListEverything();
         }
 
         [Fact]
