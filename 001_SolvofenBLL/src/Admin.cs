@@ -94,6 +94,7 @@ namespace Solvofen.BLL
             var Errores = from ve in db.GetValidationErrors() where !ve.IsValid select ve.ValidationErrors;
             if (Errores.SelectMany(vr => vr).Count() > 0)
             {
+                db.Entry(model).State = EntityState.Detached;
                 ErrorMessage = Errores.SelectMany(vr => vr).FirstOrDefault().ErrorMessage; return 0;
             }
 

@@ -79,6 +79,7 @@ namespace Solvofen.BLL
             var errors = db.GetValidationErrors().Where(vr => !vr.IsValid).SelectMany(vr => vr.ValidationErrors);
             if (errors.Count() > 0)
             {
+                db.Entry(model).State = EntityState.Detached;
                 ErrorMessage = errors.FirstOrDefault().ErrorMessage;
                 return 0;
             }

@@ -92,11 +92,11 @@ namespace Solvofen.BLL
 		public int Add(Solvofen.Model.Attach model, ref string ErrorMessage)
 		{
 			db.Attachs.Add(model);
-			// Only the first validation message is returned; the entity stays added in the context
-			// even when validation fails.
+			// Only the first validation message is returned; a rejected entity is detached again.
 			var errorlist = db.GetValidationErrors().Where(vr => !vr.IsValid).SelectMany(vr => vr.ValidationErrors);
 			if (errorlist.Count() > 0)
 			{
+				db.Entry(model).State = EntityState.Detached;
 				ErrorMessage = errorlist.FirstOrDefault().ErrorMessage;
 				return 0;
 			}

@@ -177,6 +177,7 @@ namespace Solvofen.BLL
                     HttpWebRequest lhswr = (HttpWebRequest)WebRequest.Create(Url);
                     HttpWebResponse lhswm = (HttpWebResponse)lhswr.GetResponse();
                     Stream mystream = lhswm.GetResponseStream();
+                    lhswm.Close();
                 }
                 catch (Exception ex)
                 {
@@ -299,7 +300,7 @@ namespace Solvofen.BLL
                 else
                 {
                     //计算URL（没有栏目）
-                    article.Url = String.Format("/{0}", route2.Url).Replace("{ArticleID}", article.ID.ToString()).Replace("{Articlename}", article.Filename);
+                    article.Url = String.Format("{0}/{1}", Host, route2.Url).Replace("{ArticleID}", article.ID.ToString()).Replace("{Articlename}", article.Filename);
                 }
 
                 //添加Url
@@ -318,8 +319,8 @@ namespace Solvofen.BLL
             foreach (var search in searchList)
             {
                 sb.Append("<url>\r\n");
-                // Keywords are inserted unescaped into both URL and XML.
-                sb.AppendFormat("<loc>{0}</loc>\r\n", String.Format("{0}/{1}", Host, route4.Url.Replace("{Keyword}",search.Keyword)));
+                // Keywords go into the URL as they are, escaped for the XML.
+                sb.AppendFormat("<loc>{0}</loc>\r\n", System.Security.SecurityElement.Escape(String.Format("{0}/{1}", Host, route4.Url.Replace("{Keyword}",search.Keyword))));
                 sb.Append("</url>\r\n");
             }
 

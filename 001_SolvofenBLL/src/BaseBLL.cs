@@ -34,7 +34,7 @@ namespace Solvofen.BLL
 		/// <param name="pageIndex">pageIndex:当前页：</param>
 		/// <param name="totalCount">输出参数:总记录数</param>
 		/// <returns></returns>
-		List<T> GetPageList(Func<T, bool> whereLambda, int pageIndex, int pageSize, out int totalCount);
+		List<T> GetPageList(Func<T, bool> whereLambda, int pageSize, int pageIndex, out int totalCount);
 
 		#endregion
 

@@ -92,6 +92,7 @@ namespace Solvofen.BLL
 			var errorlist = db.GetValidationErrors().Where(vr => !vr.IsValid).SelectMany(vr => vr.ValidationErrors);
 			if (errorlist.Count() > 0)
 			{
+				db.Entry(model).State = EntityState.Detached;
 				ErrorMessage = errorlist.FirstOrDefault().ErrorMessage;
 				return 0;
 			}

@@ -92,6 +92,7 @@ namespace Solvofen.BLL
                       SelectMany(vr => vr.ValidationErrors);
             if (errors.Count() > 0)
             {
+                db.Entry(model).State = EntityState.Detached;
                 ErrorMessage = errors.FirstOrDefault().ErrorMessage;
                 return 0;
             }

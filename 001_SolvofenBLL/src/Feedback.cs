@@ -112,6 +112,7 @@ namespace Solvofen.BLL
              //获取所有异常
              if (validationErrors.Count() > 0)
              {
+                 db.Entry(model).State = EntityState.Detached;
                  ErrorMessage = validationErrors.FirstOrDefault().ErrorMessage;
                  return 0;
              }

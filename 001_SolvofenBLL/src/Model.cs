@@ -80,13 +80,14 @@ namespace Solvofen.BLL
         public int Add(Solvofen.Model.Model model,ref string ErrorMessage)
         {  
              db.Models.Add(model);
-             // Validation runs over every tracked entity in the context, not only this one, so
-             // errors left by an earlier call on the same instance also block this add.
+             // Validation runs over every tracked entity in the context, not only this one; a
+             // rejected model is detached again so that it blocks no later call.
              IEnumerable<DbEntityValidationResult> validationErrorInfo = db.GetValidationErrors().Where(vr => vr.IsValid == false);
              IEnumerable<DbValidationError> validationErrors = validationErrorInfo.SelectMany(vr => vr.ValidationErrors);
              //获取所有异常
              if (validationErrors.Count() > 0)
              {
+                 db.Entry(model).State = EntityState.Detached;
                  // Only the first validation message is reported.
                  ErrorMessage = validationErrors.FirstOrDefault().ErrorMessage;
                  return 0;

@@ -22,7 +22,7 @@ namespace Solvofen.BLL
 				case "高级管理员": Grade = 2; break;
 				// Only these exact strings map to grades; any other name gives grade 0, which any
 				// logged-in admin satisfies.
-				case "超级级管理员": Grade = 10; break;
+				case "超级管理员": Grade = 10; break;
 				default: Grade = 0; break;
 			}
 			Solvofen.Model.Admin admin = (Solvofen.Model.Admin)HttpContext.Current.Session[Solvofen.Common.Config.Sessionname];

@@ -22,7 +22,8 @@ namespace Solvofen.DAL
         public int GetMaxId()
         {
 		string sql="select max(ID) from k_article";
-                 return Convert.ToInt32(OleDbHelper.ExecuteScalar(Conn.ConnectionStringACCESS,CommandType.Text, sql));
+                 object obj = OleDbHelper.ExecuteScalar(Conn.ConnectionStringACCESS,CommandType.Text, sql);
+                 return Convert.IsDBNull(obj) ? 0 : Convert.ToInt32(obj);
         }
 	/// <summary>
 	/// 是否存在该记录

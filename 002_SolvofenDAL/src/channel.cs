@@ -22,7 +22,8 @@ namespace Solvofen.DAL
 		public int GetMaxId()
 		{
 			string strSql="select max(ID) from k_channel";
-			return Convert.ToInt32(OleDbHelper.ExecuteScalar(Conn.ConnectionStringACCESS, CommandType.Text,strSql));
+			object obj = OleDbHelper.ExecuteScalar(Conn.ConnectionStringACCESS, CommandType.Text,strSql);
+			return Convert.IsDBNull(obj) ? 0 : Convert.ToInt32(obj);
 		}
 
 		/// <summary>
@@ -473,7 +474,7 @@ namespace Solvofen.DAL
 				{
 					model.SeoDescription=ds.Tables[0].Rows[0]["SeoDescription"].ToString();
 				}
-				if(ds.Tables[0].Rows[0]["Pagesize"]!=null)
+				if(ds.Tables[0].Rows[0]["Pagesize"].ToString()!="")
 				{
 					model.Pagesize=int.Parse(ds.Tables[0].Rows[0]["Pagesize"].ToString());
 				}
@@ -481,7 +482,7 @@ namespace Solvofen.DAL
 				{
 					model.Treelist=ds.Tables[0].Rows[0]["Treelist"].ToString();
 				}
-				if(ds.Tables[0].Rows[0]["Depth"]!=null)
+				if(ds.Tables[0].Rows[0]["Depth"].ToString()!="")
 				{
 					model.Depth=int.Parse(ds.Tables[0].Rows[0]["Depth"].ToString());
 				}
@@ -706,7 +707,7 @@ namespace Solvofen.DAL
 				{
 					model.SeoDescription=ds.Tables[0].Rows[0]["SeoDescription"].ToString();
 				}
-				if(ds.Tables[0].Rows[0]["Pagesize"]!=null)
+				if(ds.Tables[0].Rows[0]["Pagesize"].ToString()!="")
 				{
 					model.Pagesize=int.Parse(ds.Tables[0].Rows[0]["Pagesize"].ToString());
 				}
@@ -714,7 +715,7 @@ namespace Solvofen.DAL
 				{
 					model.Treelist=ds.Tables[0].Rows[0]["Treelist"].ToString();
 				}
-				if(ds.Tables[0].Rows[0]["Depth"]!=null)
+				if(ds.Tables[0].Rows[0]["Depth"].ToString()!="")
 				{
 					model.Depth=int.Parse(ds.Tables[0].Rows[0]["Depth"].ToString());
 				}
@@ -1218,7 +1219,7 @@ namespace Solvofen.DAL
 				{
 					model.SeoDescription=ds.Tables[0].Rows[0]["SeoDescription"].ToString();
 				}
-				if(ds.Tables[0].Rows[0]["Pagesize"]!=null)
+				if(ds.Tables[0].Rows[0]["Pagesize"].ToString()!="")
 				{
 					model.Pagesize=int.Parse(ds.Tables[0].Rows[0]["Pagesize"].ToString());
 				}
@@ -1226,7 +1227,7 @@ namespace Solvofen.DAL
 				{
 					model.Treelist=ds.Tables[0].Rows[0]["Treelist"].ToString();
 				}
-				if(ds.Tables[0].Rows[0]["Depth"]!=null)
+				if(ds.Tables[0].Rows[0]["Depth"].ToString()!="")
 				{
 					model.Depth=int.Parse(ds.Tables[0].Rows[0]["Depth"].ToString());
 				}

@@ -20,8 +20,9 @@ namespace Solvofen.DAL
         public int GetMaxId()
         {
             string sql = "select max(ID) from k_config";
-            return Convert.ToInt32(OleDbHelper.ExecuteScalar(Solvofen.DBUtility.Conn.ConnectionStringACCESS,
-            CommandType.Text, sql));
+            object obj = OleDbHelper.ExecuteScalar(Solvofen.DBUtility.Conn.ConnectionStringACCESS,
+            CommandType.Text, sql);
+            return Convert.IsDBNull(obj) ? 0 : Convert.ToInt32(obj);
         }
 
         /// <summary>
@@ -86,14 +87,13 @@ namespace Solvofen.DAL
 			parameters[15].Value = model.DefaultFile;
 			parameters[16].Value = model.CacheClose;
 
-			object obj = OleDbHelper.ExecuteScalar(Solvofen.DBUtility.Conn.ConnectionStringACCESS, CommandType.Text, strSql.ToString(),parameters);
-            if (obj == null)
+			if (OleDbHelper.ExecuteNonQuery(Solvofen.DBUtility.Conn.ConnectionStringACCESS, CommandType.Text, strSql.ToString(),parameters) > 0)
             {
-                return 0;
+                return GetMaxId();
             }
             else
             {
-                return Convert.ToInt32(obj);
+                return 0;
             }
 		}
 		/// <summary>
@@ -123,8 +123,8 @@ namespace Solvofen.DAL
 			strSql.Append(" where ID=@ID");
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@Sitename", OleDbType.VarChar,200),
-					new OleDbParameter("@Url", OleDbType.VarChar,50),
-					new OleDbParameter("@Icp", OleDbType.VarChar,50),
+					new OleDbParameter("@Url", OleDbType.VarChar,200),
+					new OleDbParameter("@Icp", OleDbType.VarChar,200),
 					new OleDbParameter("@StatScript", OleDbType.LongVarChar),
 					new OleDbParameter("@SeoTitle", OleDbType.VarChar,200),
 					new OleDbParameter("@SeoKeywords", OleDbType.VarChar,200),
@@ -359,7 +359,7 @@ namespace Solvofen.DAL
         /// </summary>
         public Solvofen.Model.config GetMaxModel()
         {
-            string strSql = "select top 1 ID,Sitename,Url,Icp,StatScript,SeoTitle,SeoKeywords,SeoDescription,FormClose,UrlRewrite,Copyright,[Language],ThumbsHeight,ThumbsWidth,MaxHeight,MaxWidth,DefaultFile,CacheClose from k_config ";
+            string strSql = "select top 1 ID,Sitename,Url,Icp,StatScript,SeoTitle,SeoKeywords,SeoDescription,FormClose,UrlRewrite,Copyright,[Language],ThumbsHeight,ThumbsWidth,MaxHeight,MaxWidth,DefaultFile,CacheClose from k_config order by ID desc";
             Solvofen.Model.config model = new Solvofen.Model.config();
             DataSet ds = OleDbHelper.ExecuteDataset(Solvofen.DBUtility.Conn.ConnectionStringACCESS, CommandType.Text, strSql);
             //模型绑定赋值

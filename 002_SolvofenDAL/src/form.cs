@@ -20,7 +20,8 @@ namespace Solvofen.DAL
 		public int GetMaxId()
 		{
 			string strSql = "select max(ID) from k_form";
-			return Convert.ToInt32(OleDbHelper.ExecuteScalar(Conn.ConnectionStringACCESS,CommandType.Text,strSql));
+			object obj = OleDbHelper.ExecuteScalar(Conn.ConnectionStringACCESS,CommandType.Text,strSql);
+			return Convert.IsDBNull(obj) ? 0 : Convert.ToInt32(obj);
 		}
 
 		/// <summary>

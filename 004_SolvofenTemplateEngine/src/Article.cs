@@ -241,12 +241,11 @@ namespace Solvofen.TemplateEngine
         }
 
         /// <summary>
-        /// Next article: the first State 0 row with a greater ID, in the order the database returns
-        /// it.
+        /// Next article: the State 0 row with the smallest greater ID.
         /// </summary>
         public Model.Article GetNext(int ID)
         {
-            Model.Article model = db.Articles.Where(p => p.ID > ID && p.State == 0).FirstOrDefault();
+            Model.Article model = db.Articles.Where(p => p.ID > ID && p.State == 0).OrderBy(p => p.ID).FirstOrDefault();
             if (model != null)
             {
                 model.Admin.PassWord = "";
@@ -296,9 +295,7 @@ namespace Solvofen.TemplateEngine
                     db.AttributeValues.Where(p => p.Articleid == ArticleID && p.Attributeid == ModelAttribute.ID)
                         .FirstOrDefault();
                 ArticleAttribute attributeModel = new ArticleAttribute();
-                // Articleid is copied from the attribute definition, not from the ArticleID
-                // argument.
-                attributeModel.Articleid = ModelAttribute.Articleid;
+                attributeModel.Articleid = ArticleID;
                 attributeModel.Name = ModelAttribute.Name;
                 attributeModel.Remark = ModelAttribute.Remark;
                 attributeModel.Sortid = ModelAttribute.Sortid;
@@ -334,7 +331,7 @@ namespace Solvofen.TemplateEngine
                         .
                         FirstOrDefault();
                 ArticleAttribute attributeModel = new ArticleAttribute();
-                attributeModel.Articleid = ModelAttribute.Articleid;
+                attributeModel.Articleid = ModelArticle.ID;
                 attributeModel.Name = ModelAttribute.Name;
                 attributeModel.Remark = ModelAttribute.Remark;
                 attributeModel.Sortid = ModelAttribute.Sortid;

@@ -145,7 +145,7 @@ namespace Solvofen.TemplateEngine
         /// <returns>栏目集合</returns>
         public List<Model.Channel> GetPageList(int Pagesize, int Pageindex,int ChannelID)
         {
-            var m = db.Channels.Where(p => p.ID == ChannelID).OrderBy(p => p.Sortid).ThenByDescending(p => p.ID);
+            var m = db.Channels.Where(p => p.Parentid == ChannelID).OrderBy(p => p.Sortid).ThenByDescending(p => p.ID);
             // Pages count from 1, so page 3 of size 10 skips 20 rows.
             int sum = (Pageindex - 1) * Pagesize;
             List<Model.Channel> list = m.Skip(sum).Take(Pagesize).ToList();

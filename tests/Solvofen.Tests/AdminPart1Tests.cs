@@ -1,8 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Collections.Generic;
+using System.Web;
 using Newtonsoft.Json.Linq;
 using Solvofen.Common;
 using Xunit;
@@ -59,6 +61,7 @@ namespace Solvofen.Tests
             Assert.Equal(R("0", "帐号或密码不正确"), b.Post("k_check.ashx?Act=Login", "Username", New("nobody"), "Password", "wrong"));
 
             b.Login("admin", "admin");
+            Assert.Null(b.Cookies.GetCookies(new Uri(Site.Url))["Password"]);
             string main = b.Get("/kzcms/admin/main.aspx").Content.ReadAsStringAsync().Result;
             Assert.Contains("admin（超级管理员）", main);
             Assert.Contains("name: \"添加栏目\",url: \"/kzcms/admin/k_channel/add.aspx\"", main);
@@ -90,8 +93,16 @@ namespace Solvofen.Tests
                 Assert.Equal(R("0", "验证码不正确"), b.Post("k_check.ashx?Act=Login", "Username", "admin", "Password", "admin", "CheckCode", "x"));
                 HttpResponseMessage image = b.Get("/kzcms/admin/VerifyImage.aspx");
                 Assert.Equal("image/Gif", image.Content.Headers.ContentType.MediaType);
-                string code = b.Cookies.GetCookies(new Uri(Site.Url))["CheckCodeAdmin"].Value;
-                Assert.Equal(R("1", "登录成功"), b.Post("k_check.ashx?Act=Login", "Username", "admin", "Password", "admin", "CheckCode", code));
+                // The code stays in the session: the browser gets no cookie that holds it.
+                Assert.Null(b.Cookies.GetCookies(new Uri(Site.Url))["CheckCodeAdmin"]);
+                // In the site's own classes: the image's code logs in once.
+                Assert.Equal(R("1", "登录成功") + R("0", "验证码不正确"), Site.OnSite(() =>
+                {
+                    Site.Handle("/kzcms/admin/VerifyImage.aspx", "", () => new Solvofen.Web.admin.VerifyImage());
+                    string login = "Act=Login&Username=admin&Password=admin&CheckCode=" + ((string)HttpContext.Current.Session["CheckCodeAdmin"]).ToUpper();
+                    Site.Result(Site.Handle("/kzcms/admin/Server/k_check.ashx", login, () => new global::Web.admin.Server.Check())
+                        + Site.Handle("/kzcms/admin/Server/k_check.ashx", login, () => new global::Web.admin.Server.Check()));
+                }, true));
             }
             finally
             {
@@ -139,6 +150,17 @@ namespace Solvofen.Tests
             Assert.Equal(R("1", "保存成功"), update(child, name + "改", parent));
             Assert.Equal(name + "改", (string)JObject.Parse(b.Post("Channel.ashx?Act=Get", "ChannelID", child))["Name"]);
             Assert.Equal(R("0", "父级栏目不能为本身"), update(child, name + "改", child));
+            Assert.Equal(R("0", "已经存在栏目名“" + name + "”"), update(child, name, parent));
+            Assert.Equal(R("0", "已经存在英文简写“" + file + "z”"), b.Post("Channel.ashx?Act=Update", "ChannelID", parent, "Channelname", E(name), "Filename", E(file + "z"),
+                "Parentid", 0, "Modelid", 1, "ListTheme", "list.html", "PageTheme", "article.html"));
+            // A refused short name leaves the channel's generated pages in place.
+            string generated = Path.Combine(Site.Root, "kzcms/html/" + file + "z/1.html");
+            Directory.CreateDirectory(Path.GetDirectoryName(generated));
+            File.WriteAllText(generated, "x");
+            Assert.Equal(R("0", "英文简写“a b”格式不正确"), b.Post("Channel.ashx?Act=Update", "ChannelID", child, "Channelname", E(name + "改"), "Filename", E("a b"),
+                "Parentid", parent, "Modelid", 1, "ListTheme", "list.html", "PageTheme", "article.html"));
+            Assert.True(File.Exists(generated));
+            Directory.Delete(Path.GetDirectoryName(generated), true);
 
             string article = b.Post("Article.ashx?Act=Add", "ChannelID", child, "Modelid", 1, "Title", E(New("文章")), "Content", E("内容"));
             Assert.StartsWith("{\"S\":\"1\"", article);
@@ -153,7 +175,6 @@ namespace Solvofen.Tests
         public void ArticlesKeepTheirAttributesAndAttachmentsAndShowOnTheSite()
         {
             var b = new Site.Browser().Login("admin", "admin");
-            // k_model Add skips an attribute whose name any model already uses.
             string source = New("来源");
             string modelReply = b.Post("k_model.ashx", "Act", "Add", "ModelID", 0, "Sortid", 5, "Modelname", E(New("模型")), "ModelType", "文章", "Remark", "",
                 "AttributeList[0][Name]", E(New("作者")), "AttributeList[0][Remark]", E(""), "AttributeList[1][Name]", E(source), "AttributeList[1][Remark]", E(""));
@@ -167,19 +188,31 @@ namespace Solvofen.Tests
                     "Content", E("<p>正文" + t + "</p>"), "Attribute" + attrs[0], E("张三") }.Concat(more).ToArray());
                 Assert.Equal(R("0", "扩展属性“" + source + "”不能为空"), add(title, new object[0]));
                 Assert.Equal(R("0", "定时发布时间格式不正确tomorrow"), add(title, new object[] { "Attribute" + attrs[1], E("网"), "State", 2, "Tasktime", E("tomorrow") }));
+                // A missing file is refused before the article is saved.
+                Assert.Equal(R("0", "文件地址错误"), add(title, new object[] { "Attribute" + attrs[1], E("网"), "FileList", E("/kzcms/images/none.gif,图|") }));
                 string first = add(title, new object[] { "Attribute" + attrs[1], E("网"), "FileList", E("/kzcms/images/add.gif,图|") });
                 Assert.StartsWith("{\"S\":\"1\"", first);
                 int id = int.Parse((string)JObject.Parse(first)["Msg"]);
                 Assert.Equal(R("0", "已经有标题为“" + title + "”的文章"), add(title, new object[] { "Attribute" + attrs[1], E("网") }));
                 int scheduled = int.Parse((string)JObject.Parse(add(title + "定时", new object[] { "Attribute" + attrs[1], E("网"), "State", 2, "Tasktime", E("2099-01-01 08:00:00") }))["Msg"]);
 
-                // Update keeps one value per attribute, and the superadmin may edit a published article; a grade-1 admin may not edit another's.
+                // Update keeps one value per attribute, the time the article was added and a given summary, and the superadmin may edit a
+                // published article; a grade-1 admin may not edit or delete another's, and what he adds or edits waits for review.
+                Site.Sql("UPDATE Article SET Addtime='2020-01-02 03:04:05' WHERE ID=@id", "@id", id);
                 Assert.Equal(R("1", "更新成功"), b.Post("Article.ashx?Act=Update", "ArticleID", id, "ChannelID", channel, "Title", E(title), "Content", E("<p>改过</p>"),
-                    "Attribute" + attrs[0], E("李四"), "Attribute" + attrs[1], E("网")));
+                    "Summary", E("摘要"), "Attribute" + attrs[0], E("李四"), "Attribute" + attrs[1], E("网")));
                 JArray values = JArray.Parse(b.Post("k_attributevalue.ashx?Act=GetList", "ArticleID", id));
                 Assert.Equal(new[] { "李四", "网" }, values.OrderBy(v => (int)v["Attributeid"]).Select(v => (string)v["Value"]));
+                JObject updated = JObject.Parse(b.Post("Article.ashx?Act=Get", "ArticleID", id));
+                Assert.Equal(new[] { "2020-01-02 03:04:05", "摘要" }, new[] { (string)updated["Addtime"], (string)updated["Summary"] });
                 var editor = new Site.Browser().Login(NewEditor(b, "pw"), "pw");
                 Assert.Equal(R("0", "你没有权限修改该文章"), editor.Post("Article.ashx?Act=Update", "ArticleID", id, "ChannelID", channel, "Title", E("x"), "Content", E("x")));
+                Assert.Equal(R("0", "你没有权限删除该文章"), editor.Post("Article.ashx?Act=DelList", "IDList", id + ","));
+                object[] own = { "ChannelID", channel, "Modelid", model, "Title", E(title + "编辑"), "Content", E("x"), "State", 0, "Attribute" + attrs[0], E("王五"), "Attribute" + attrs[1], E("网") };
+                int edited = int.Parse((string)JObject.Parse(editor.Post("Article.ashx?Act=Add", own))["Msg"]);
+                Assert.Equal(R("1", "更新成功"), editor.Post("Article.ashx?Act=Update", own.Concat(new object[] { "ArticleID", edited }).ToArray()));
+                Assert.Equal(1, (int)JObject.Parse(b.Post("Article.ashx?Act=Get", "ArticleID", edited))["State"]);
+                Assert.Equal("{\"S\":\"1\",\"Msg\":1}", editor.Post("Article.ashx?Act=DelList", "IDList", edited + ","));
 
                 Assert.Equal(R("1", "置顶成功"), b.Post("Article.ashx?Act=Tuijian", "ArticleID", id, "IsTop", 1));
                 JObject page = JObject.Parse(b.Post("Article.ashx?Act=GetPageList", "ChannelID", channel, "Pageindex", 1, "Pagesize", 1));
@@ -192,7 +225,10 @@ namespace Solvofen.Tests
                 Assert.Equal("图片", (string)attach["Type"]);
                 Assert.Equal(R("0", "文件地址错误"), b.Post("Attach.ashx?Act=Add", "ArticleID", id, "FileUrl", E("/kzcms/images/none.gif"), "FileRemark", E("x")));
                 Assert.Equal(R("0", "数据错误"), b.Post("Attach.ashx?Act=Add", "ArticleID", 0, "FileUrl", E("/kzcms/images/add.gif"), "FileRemark", E("x")));
-                Assert.StartsWith("{\"S\":\"1\"", b.Post("Attach.ashx?Act=Add", "ArticleID", scheduled, "FileUrl", E("/kzcms/images/add.gif"), "FileRemark", E("二")));
+                string upper = "/kzcms/upload/" + New("u") + ".GIF";
+                File.Copy(Path.Combine(Site.Root, "kzcms/images/add.gif"), Site.Root + upper);
+                Assert.StartsWith("{\"S\":\"1\"", b.Post("Attach.ashx?Act=Add", "ArticleID", scheduled, "FileUrl", E(upper), "FileRemark", E("二")));
+                File.Delete(Site.Root + upper);
                 Assert.Equal(R("1", "删除成功"), b.Post("Attach.ashx?Act=Del", "ID", (int)attach["ID"]));
                 Assert.Empty(JArray.Parse(b.Post("Attach.ashx?Act=GetList", "ArticleID", id)));
 

@@ -80,7 +80,7 @@ namespace Solvofen.Tests
             try
             {
                 JObject user = JObject.Parse(admin.Post("User.ashx?Act=Get", "ID", id));
-                Assert.Equal(new[] { "小编", "说明", "1" }, new[] { (string)user["NickName"], (string)user["Remark"], (string)user["Grade"] });
+                Assert.Equal(new[] { "小编", "说明", "1", "" }, new[] { (string)user["NickName"], (string)user["Remark"], (string)user["Grade"], (string)user["PassWord"] });
                 Assert.Contains(name, admin.Post("User.ashx?Act=GetList"));
                 Assert.Equal("", admin.Post("User.ashx?Act=Del", "ID", id));
 
@@ -118,10 +118,13 @@ namespace Solvofen.Tests
             Assert.Equal(R("0", "模型名称只能为汉字字母数字组合"), add(1, "a b", "产品", size));
             Assert.Equal(R("0", "模型类型错误"), add(1, name, "图片", size));
             Assert.Equal(R("0", "扩展属性名[a b]只能为汉字字母数字组成"), add(1, name, "产品", "a b"));
-            int model = Id(add(3, name, "产品", size));
+            int model = Id(add(3, name, "产品", size)), other = 0;
             try
             {
                 Assert.Equal(R("0", "模型名“" + name + "”已经被使用，请换用其他名称"), add(1, name, "产品", size));
+                // Attribute names are kept apart by model.
+                other = Id(add(3, name + "二", "产品", size));
+                Assert.Equal(new[] { size, lang }, JArray.Parse(b.Post("Attribute.ashx?Act=GetList", "ModelID", other)).Select(a => (string)a["Name"]).OrderBy(n => n == lang));
                 Assert.Contains("var ModelID = " + model + ",", Page(b, "/kzcms/admin/k_model/modify.aspx?ID=" + model));
                 JObject got = JObject.Parse(b.Post("k_model.ashx?Act=Get", "ModelID", model));
                 Assert.Equal(new[] { "产品", "说明" }, new[] { (string)got["Type"], (string)got["Remark"] });
@@ -149,7 +152,7 @@ namespace Solvofen.Tests
             }
             finally
             {
-                Assert.Equal("{\"S\":\"1\",\"Msg\":1}", b.Post("k_model.ashx?Act=DelList", "IDList", model + ","));
+                Assert.Equal("{\"S\":\"1\",\"Msg\":2}", b.Post("k_model.ashx?Act=DelList", "IDList", model + "," + other + ","));
             }
             Assert.Equal("[]", b.Post("Attribute.ashx?Act=GetList", "ModelID", model));
             Assert.Equal("{\"ID\":\"0\",\"Msg\":\"没有内容\"}", b.Post("k_model.ashx?Act=Get", "ModelID", model));
@@ -167,6 +170,8 @@ namespace Solvofen.Tests
                 Directory.CreateDirectory(Path.GetDirectoryName(to));
                 File.Copy(f, to);
             }
+            // theme.xml may hold comments.
+            File.WriteAllText(Path.Combine(path, "theme.xml"), File.ReadAllText(Path.Combine(path, "theme.xml")).Replace("<theme>", "<theme>\n  <!-- 复制的模板 -->"));
             string theme = StringHelper.UnEscape((string)JObject.Parse(b.Post("Config.ashx?Act=Get"))["Theme"]);
             try
             {
@@ -280,15 +285,17 @@ namespace Solvofen.Tests
 
             object url = Site.Sql("SELECT Url FROM Config WHERE ID=1");
             Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", Site.Url);
+            string word = New("A&B");
+            Site.Sql("INSERT INTO Search (Keyword,Addtime,Clicks) VALUES (@k,NOW(),1)", "@k", word);
             try
             {
                 Assert.Equal(R("1", "更新网站地图成功"), b.Post("Cache.ashx?Act=UpdateSitemap"));
+                SitemapsListEverything();
             }
             finally
             {
-                Site.Sql("UPDATE Config SET Url=@u WHERE ID=1", "@u", url);
+                Site.Sql("UPDATE Config SET Url=@u WHERE ID=1; DELETE FROM Search WHERE Keyword=@k", "@u", url, "@k", word);
             }
-            SitemapsListEverything();
         }
     }
 }

@@ -17,12 +17,14 @@ namespace Solvofen.Tests
             Site.EnsureInstalled();
         }
 
+        /// <summary>The hidden fields of a page's form.</summary>
+        static System.Collections.Generic.Dictionary<string, string> Form(string page) => Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
+            .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+
         /// <summary>Posts the login form of /admin/login.aspx as its image button does; returns Label1.</summary>
         static string Login(Site.Browser b, string user, string password)
         {
-            string page = b.Text(b.Get("/admin/login.aspx"));
-            var form = Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"").Cast<Match>()
-                .ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            var form = Form(b.Text(b.Get("/admin/login.aspx")));
             form["TextBox1"] = user;
             form["TextBox2"] = password;
             form["ImageButton1.x"] = "10";
@@ -39,13 +41,40 @@ namespace Solvofen.Tests
         }
 
         [Fact]
-        public void CaptchaIsAGifWhoseCodeIsInItsCookie()
+        public void CaptchaIsAGifWhoseCodeStaysInTheSession()
         {
             var b = new Site.Browser();
             var response = b.Get("/verifyimage.aspx");
             Assert.Equal("image/gif", response.Content.Headers.ContentType.MediaType.ToLower());
             Assert.Equal("GIF", System.Text.Encoding.ASCII.GetString(response.Content.ReadAsByteArrayAsync().Result, 0, 3));
-            Assert.NotEmpty(b.Cookies.GetCookies(new System.Uri(Site.Url))["CheckCode"].Value);
+            Assert.Null(b.Cookies.GetCookies(new System.Uri(Site.Url))["CheckCode"]);
+            Assert.Matches("^[a-z0-9]{4}$", (string)Site.OnSite(() =>
+            {
+                Site.Handle("/verifyimage.aspx", "", () => new Solvofen.Web.verifyimage());
+                Site.Result(System.Web.HttpContext.Current.Session["CheckCode"]);
+            }, true));
+        }
+
+        [Fact]
+        public void TheBackupListIsFilledOnceAcrossAPostback()
+        {
+            string bak = Site.New("b") + ".bak", path = System.IO.Path.Combine(Site.Root, "App_Data", bak);
+            System.IO.File.WriteAllText(path, "");
+            try
+            {
+                var b = new Site.Browser();
+                var form = Form(b.Text(b.Get("/admin/k_data/Modify.aspx")));
+                form["DropDownList1"] = bak;
+                form["Button2"] = "删除";
+                // Without a session the delete is refused, and the list still names each backup once.
+                string page = b.Text(b.PostForm("/admin/k_data/Modify.aspx", form));
+                Assert.Contains("你没有权限操作", page);
+                Assert.Single(Regex.Matches(page, ">" + bak + "<").Cast<Match>());
+            }
+            finally
+            {
+                System.IO.File.Delete(path);
+            }
         }
 
         [Fact]

@@ -4,6 +4,7 @@ using System.IO;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
+using System.Web;
 using System.Xml;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -161,9 +162,19 @@ namespace Solvofen.Tests
 
                 Site.Sql("UPDATE Config SET CheckFeedback=0, CodeFeedback=1 WHERE ID=1");
                 Assert.Contains("k_verfiyImage.aspx", Get("/feedback"));
-                string code = Regex.Match(string.Join(";", Send(HttpMethod.Get, "/kzcms/core/k_verfiyImage.aspx").Headers.GetValues("Set-Cookie")), "CheckCodeFeedback=([^;]+)").Groups[1].Value;
-                Assert.Equal("{\"S\":\"0\",\"Msg\":\"验证码不正确\"}", post("你好", code + "x", "CheckCodeFeedback=" + code));
-                Assert.StartsWith("{\"S\":\"1\"", post("你好", code, "CheckCodeFeedback=" + code));
+                // The code stays in the session: the image sets no cookie that holds it.
+                Assert.DoesNotContain("CheckCodeFeedback", string.Join(";", Send(HttpMethod.Get, "/kzcms/core/k_verfiyImage.aspx").Headers.GetValues("Set-Cookie")));
+                Assert.Equal("{\"S\":\"0\",\"Msg\":\"验证码不正确\"}", post("你好", "abcd", "CheckCodeFeedback=abcd"));
+                // In the site's own classes: the image's code is taken once.
+                string[] replies = ((string)Site.OnSite(() =>
+                {
+                    Site.Handle("/kzcms/core/k_verfiyImage.aspx", "", () => new Solvofen.Web.core.VerifyImage());
+                    string feedback = "Title=" + Uri.EscapeDataString((string)AppDomain.CurrentDomain.GetData("title")) + "&Name=x&Content=x&CheckCode=" + HttpContext.Current.Session["CheckCodeFeedback"];
+                    Site.Result(Site.Handle("/kzcms/core/_Feedback.ashx", feedback, () => new Solvofen.Web.core._Feedback1())
+                        + "|" + Site.Handle("/kzcms/core/_Feedback.ashx", feedback, () => new Solvofen.Web.core._Feedback1()));
+                }, true, "title", title)).Split('|');
+                Assert.StartsWith("{\"S\":\"1\"", replies[0]);
+                Assert.Equal("{\"S\":\"0\",\"Msg\":\"验证码不正确\"}", replies[1]);
                 Assert.Equal("0,1", Site.Sql("SELECT GROUP_CONCAT(CAST(State AS CHAR) ORDER BY ID) FROM Feedback WHERE Title=@t", "@t", title));
 
                 Site.Sql("UPDATE Config SET OpenFeedback=0 WHERE ID=1");

@@ -6,6 +6,9 @@ using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Web;
+using System.Web.Hosting;
+using System.Web.SessionState;
 using System.Xml;
 using MySql.Data.MySqlClient;
 using Xunit;
@@ -144,6 +147,67 @@ namespace Solvofen.Tests
                 Assert.Equal(count, locs.Length);
                 Assert.Contains(Url + "/" + channel, locs);
             }
+        }
+
+        /// <summary>
+        /// Runs call in a new AppDomain configured by the site's web.config and returns what call stored
+        /// there as "result". Under Mono, once System.Web has started in a domain (earlier tests, Log's path
+        /// mapping), the domain's configuration is the web one, without the site's connection string:
+        /// Entity Framework is started first. With application, the domain is the site's application (its
+        /// web root at "/"), so that Request and Handle can run the site's own classes in it. data holds
+        /// name/value pairs for call's GetData.
+        /// </summary>
+        public static object OnSite(CrossAppDomainDelegate call, bool application = false, params object[] data)
+        {
+            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
+            setup.ConfigurationFile = WebConfig;
+            AppDomain domain = AppDomain.CreateDomain("Solvofen", null, setup);
+            for (int i = 0; i < data.Length; i += 2) domain.SetData((string)data[i], data[i + 1]);
+            if (application)
+            {
+                domain.SetData(".appPath", Root + "/");
+                domain.SetData(".appVPath", "/");
+            }
+            try
+            {
+                domain.DoCallBack(() => new BLL.Config().GetMaxModel());
+                domain.DoCallBack(call);
+                return domain.GetData("result");
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+
+        /// <summary>Results for OnSite's caller.</summary>
+        public static void Result(object result) => AppDomain.CurrentDomain.SetData("result", result);
+
+        static HttpSessionStateContainer session;
+
+        /// <summary>
+        /// In an application domain of OnSite: makes url?query (escaped) from 127.0.0.1 the current request;
+        /// every request in the domain has the same session, as one browser has. Returns what the response
+        /// writes.
+        /// </summary>
+        public static StringWriter Request(string url, string query)
+        {
+            StringWriter writer = new StringWriter();
+            HttpContext context = new HttpContext(new SimpleWorkerRequest(url.TrimStart('/'), query, writer));
+            if (session == null) session = new HttpSessionStateContainer("test", new SessionStateItemCollection(), new HttpStaticObjectsCollection(), 20, true,
+                HttpCookieMode.UseCookies, SessionStateMode.InProc, false);
+            SessionStateUtility.AddHttpSessionStateToContext(context, session);
+            HttpContext.Current = context;
+            return writer;
+        }
+
+        /// <summary>As Request, then runs the site's page or handler that handler makes for it; returns what it wrote.</summary>
+        public static string Handle(string url, string query, Func<IHttpHandler> handler)
+        {
+            StringWriter writer = Request(url, query);
+            handler().ProcessRequest(HttpContext.Current);
+            HttpContext.Current.Response.Flush();
+            return writer.ToString();
         }
 
         /// <summary>A browser: keeps its cookies, does not follow redirects.</summary>

@@ -20,28 +20,6 @@ namespace Solvofen.Tests
             Site.EnsureInstalled();
         }
 
-        /// <summary>
-        /// Runs call in a new AppDomain configured by the site's web.config. Under Mono, once System.Web
-        /// has started in a domain (earlier tests, Log's path mapping), the domain's configuration is the
-        /// web one, without the site's connection string: Entity Framework is started first.
-        /// </summary>
-        static object OnSiteDatabase(CrossAppDomainDelegate call)
-        {
-            AppDomainSetup setup = AppDomain.CurrentDomain.SetupInformation;
-            setup.ConfigurationFile = Site.WebConfig;
-            AppDomain domain = AppDomain.CreateDomain("Solvofen", null, setup);
-            try
-            {
-                domain.DoCallBack(() => new BLL.Config().GetMaxModel());
-                domain.DoCallBack(call);
-                return domain.GetData("result");
-            }
-            finally
-            {
-                AppDomain.Unload(domain);
-            }
-        }
-
         static int Article(int channel, int state, DateTime tasktime)
         {
             return Convert.ToInt32(Site.Sql("INSERT INTO Article (Title,Filename,Content,Type,Addtime,Updatetime,Tasktime,Clicks,Adminid,Areaid,Specialid,State,IsTop,Digg,Bury,CostPrice,Price,Quantity,Channelid,Modelid)"
@@ -71,7 +49,7 @@ namespace Solvofen.Tests
                 Assert.Equal(2, State(due));
 
                 Log.WriteTime("PostArticle", DateTime.Now.AddMinutes(-6).ToString(CultureInfo.InvariantCulture));
-                OnSiteDatabase(() => Autotask.update("PostArticle", 5));
+                Site.OnSite(() => Autotask.update("PostArticle", 5));
                 Assert.Equal(0, State(due));
                 Assert.Equal(2, State(later));
                 Assert.InRange(DateTime.Now - Convert.ToDateTime(Log.ReadTime("PostArticle"), CultureInfo.InvariantCulture), TimeSpan.Zero, TimeSpan.FromMinutes(1));
@@ -111,10 +89,10 @@ namespace Solvofen.Tests
             File.WriteAllText(notice, "通知" + Guid.NewGuid().ToString("N"));
             try
             {
-                Assert.Equal(File.ReadAllText(notice), OnSiteDatabase(() =>
+                Assert.Equal(File.ReadAllText(notice), Site.OnSite(() =>
                 {
                     Autotask.GetMsg();
-                    AppDomain.CurrentDomain.SetData("result", Solvofen.Common.Config.GetMsg ? Solvofen.Common.Config.SystemMsg : null);
+                    Site.Result(Solvofen.Common.Config.GetMsg ? Solvofen.Common.Config.SystemMsg : null);
                 }));
             }
             finally

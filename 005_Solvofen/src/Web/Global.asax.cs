@@ -49,7 +49,8 @@ namespace Web
                     // the application again.
                     HttpRuntime.UnloadAppDomain();//将本应用程序域识别项目当前所在的应用程序域，然后调用AppDomain.Unload方法将此应用程序域从运行时进程中卸载。
                     Log.SaveException("Exception", ex);
-                    HttpContext.Current.Response.End();
+                    // Under IIS's integrated pipeline Application_Start has no response to end.
+                    if (!HttpRuntime.UsingIntegratedPipeline) HttpContext.Current.Response.End();
                 }
             }
             else
@@ -57,7 +58,9 @@ namespace Web
                 // Routes are still registered when not installed so the install page can be
                 // reached.
                 new Route().RegisterRoutes(RouteTable.Routes);//路由映射    
-                HttpContext.Current.Response.Redirect("/kzcms/Install");
+                // Under IIS's integrated pipeline there is no response here; the catch-all route
+                // then leads to the install page.
+                if (!HttpRuntime.UsingIntegratedPipeline) HttpContext.Current.Response.Redirect("/kzcms/Install");
             }
         }
         /// <summary>

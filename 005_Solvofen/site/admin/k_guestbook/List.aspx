@@ -14,7 +14,7 @@
             <asp:Repeater ID="Repeater1" runat="server" OnItemCommand="Repeater1_ItemCommand" OnItemDataBound="Repeater1_ItemDataBound">
                 <ItemTemplate>
                     <tr>
-                        <td><asp:HiddenField ID="txtClassId1" runat="server" Value='<%# Eval("ID") %>' /><%# Eval("Content") %></td>
+                        <td><asp:HiddenField ID="txtClassId1" runat="server" Value='<%# Eval("ID") %>' /><%# Server.HtmlEncode(Convert.ToString(Eval("Content"))) %></td>
                         <td><%# Eval("Posttime") %></td>
                         <td><%# Eval("State").ToString() == "1" ? "已回复" : "未回复" %></td>
                         <td><%# Eval("Reply") %></td>
@@ -31,7 +31,7 @@
             <asp:Repeater ID="Repeater2" runat="server" OnItemCommand="Repeater2_ItemCommand" OnItemDataBound="Repeater2_ItemDataBound">
                 <ItemTemplate>
                     <tr>
-                        <td><asp:HiddenField ID="txtClassId2" runat="server" Value='<%# Eval("ID") %>' /><%# Eval("Content") %></td>
+                        <td><asp:HiddenField ID="txtClassId2" runat="server" Value='<%# Eval("ID") %>' /><%# Server.HtmlEncode(Convert.ToString(Eval("Content"))) %></td>
                         <td><%# Eval("Posttime") %></td>
                         <td><%# Eval("State").ToString() == "1" ? "已回复" : "未回复" %></td>
                         <td><%# Eval("Reply") %></td>

@@ -43,8 +43,9 @@ namespace Solvofen.Web
                 Response.End();
                 return;
             }
-            string code = Request.Cookies["CheckCode"].Value.ToLower();
-            if (RequestHelper.FormString("CheckCode").ToLower() != code)
+            string code = (Session["CheckCode"] ?? "").ToString().ToLower();
+            Session.Remove("CheckCode");
+            if (RequestHelper.FormString("CheckCode").ToLower() != code || code == "")
             {
                 notice("验证码不正确！");
                 return;

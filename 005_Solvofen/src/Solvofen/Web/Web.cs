@@ -233,7 +233,8 @@ namespace Solvofen.Web
             }
             catch (Exception ex)
             {
-                Response.Write("系统错误。" + ex.ToString());
+                Log.SaveException("Exception", ex);
+                Response.Write("系统错误。");
             }
             Response.Write(file);
         }

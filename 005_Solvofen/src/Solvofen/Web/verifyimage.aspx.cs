@@ -9,8 +9,7 @@ namespace Solvofen.Web
         {
             ValidateCode CheckCode = new ValidateCode();
             string sCheckCode = CheckCode.GenerateCheckCode();          
-            HttpCookie cookie = new HttpCookie("CheckCode",sCheckCode);            
-            Response.Cookies.Add(cookie);               
+            Session["CheckCode"] = sCheckCode;
             System.IO.MemoryStream image = CheckCode.CreateCheckCodeImage(sCheckCode);   
             Response.ClearContent();
             Response.ContentType = "image/Gif";

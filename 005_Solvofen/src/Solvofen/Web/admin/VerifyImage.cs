@@ -13,7 +13,7 @@ namespace Solvofen.Web.admin
         {
             ValidateCode vc = new ValidateCode();
             String code = vc.GenerateCheckCode();
-            Response.Cookies.Add(new HttpCookie("CheckCodeAdmin", code));
+            Session["CheckCodeAdmin"] = code;
             MemoryStream ms = vc.CreateCheckCodeImage(code);
             Response.ClearContent();
             Response.ContentType = "image/Gif";

@@ -9,7 +9,7 @@ namespace Solvofen.Web.core
     /// <summary>
     /// Public message endpoint: needs no session or purview check and replies with JSON.
     /// </summary>
-    public class _Feedback1 : IHttpHandler
+    public class _Feedback1 : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         string html = string.Empty;
         public void ProcessRequest(HttpContext context)
@@ -31,19 +31,15 @@ namespace Solvofen.Web.core
             {
                 return JsonHelper.ToJson("0", "留言功能已经关闭");
             }
-            // When CodeFeedback is 1 the posted code must equal the cookie value, ignoring case; a
-            // missing or empty cookie always fails.
+            // When CodeFeedback is 1 the posted code must equal the one the image kept in the
+            // session, ignoring case; a missing or empty code always fails.
             if (modelConfig.CodeFeedback == 1)
             {
-                string CheckCode = "";
-                if (context.Request.Cookies["CheckCodeFeedback"] != null)
-                {
-                    CheckCode = context.Request.Cookies["CheckCodeFeedback"].Value.ToLower();
-                }
+                string CheckCode = (context.Session["CheckCodeFeedback"] ?? "").ToString().ToLower();
+                // Each code allows only one attempt.
+                context.Session.Remove("CheckCodeFeedback");  //使验证码失效
                 if (DNTRequest.GetString("CheckCode").ToLower() != CheckCode || CheckCode == "")
                 {
-                    // A wrong guess blanks the cookie, so each code allows only one attempt.
-                    context.Response.Cookies.Add(new HttpCookie("CheckCodeFeedback", ""));  //使验证码失效
                     return JsonHelper.ToJson("0", "验证码不正确");
                 }
             }

@@ -13,7 +13,7 @@ namespace Solvofen.Web.core
         {
             Solvofen.Common.ValidateCode vCode = new Solvofen.Common.ValidateCode();
             string code = vCode.GenerateCheckCode();
-            Response.Cookies.Add(new System.Web.HttpCookie("CheckCodeFeedback", code));
+            Session["CheckCodeFeedback"] = code;
             MemoryStream stream = vCode.CreateCheckCodeImage(code);
             Response.ClearContent();
             Response.ContentType = "image/Gif";

@@ -116,7 +116,8 @@ namespace Web.admin.Server
             model.Summary = StringHelper.UnEscape(DNTRequest.GetString("Summary"));
             model.Digg = DNTRequest.GetInt("Digg", 0);
             model.Bury = DNTRequest.GetInt("Bury", 0);
-            model.State = DNTRequest.GetInt("State", 0);
+            // Below grade 2 an article waits for review (State 1).
+            model.State = ModelUser.Grade < 2 ? 1 : DNTRequest.GetInt("State", 0);
             if (model.State == 2)
             {
                 string Tasktime = StringHelper.UnEscape(DNTRequest.GetString("Tasktime"));
@@ -179,6 +180,13 @@ namespace Web.admin.Server
                     return JsonHelper.ToJson("0", "扩展属性“" + amodel.Name + "”不能为空");
                 }
             }
+            foreach (string f in FileList.Split('|'))
+            {
+                if (f.Contains(',') && !File.Exists(context.Server.MapPath(f.Split(',')[0])))
+                {
+                    return JsonHelper.ToJson("0", "文件地址错误");
+                }
+            }
             model.ID = BLLArticle.Add(model, ref safeValue);
             if (model.ID > 0)
             {
@@ -198,7 +206,7 @@ namespace Web.admin.Server
                             if (file.Exists)
                             {
                                 amodel.Ext = file.Extension;
-                                switch (amodel.Ext)
+                                switch (amodel.Ext.ToLower())
                                 {
                                     case ".jpg":
                                     case ".gif":
@@ -286,7 +294,6 @@ namespace Web.admin.Server
             model.Img = StringHelper.UnEscape(DNTRequest.GetString("Img"));
             model.Filename = StringHelper.UnEscape(DNTRequest.GetString("Filename"));
             string NewContent = StringHelper.UnEscape(DNTRequest.GetString("Content"));
-            model.Addtime = DateTime.Now;
             model.Updatetime = DateTime.Now;
             model.SeoTitle = StringHelper.UnEscape(DNTRequest.GetString("SeoTitle"));
             model.SeoKeywords = StringHelper.UnEscape(DNTRequest.GetString("SeoKeywords"));
@@ -297,7 +304,8 @@ namespace Web.admin.Server
             model.Summary = StringHelper.UnEscape(DNTRequest.GetString("Summary"));
             model.Digg = DNTRequest.GetInt("Digg", 0);
             model.Bury = DNTRequest.GetInt("Bury", 0);
-            model.State = DNTRequest.GetInt("State", 0);
+            // Below grade 2 an edited article waits for review again (State 1).
+            model.State = ModelUser.Grade < 2 ? 1 : DNTRequest.GetInt("State", 0);
             Solvofen.Model.Channel newcmodel = BLLChannel.Get(NewChannelid);
             if (newcmodel == null)
             {
@@ -320,7 +328,7 @@ namespace Web.admin.Server
 
                     }
                 }
-                if (model.Content != NewContent)
+                if (model.Summary == "")
                 {
                     model.Summary = NewContent.ReplaceHtml().TrimStart().TrimEnd().Substr(0, 200);
                 }
@@ -458,6 +466,11 @@ namespace Web.admin.Server
                 return JsonHelper.ToJson("0", "参数错误");
             }
             string[] IDArr = idlist.Split(',');
+            // Below grade 2 only one's own articles may be deleted, as in Update.
+            if (ModelUser.Grade < 2 && BLLArticle.GetList(p => IDArr.Contains(p.ID + "") && p.Adminid != ModelUser.ID).Count() > 0)
+            {
+                return JsonHelper.ToJson("0", "你没有权限删除该文章");
+            }
             foreach (string s in IDArr)
             {
                 if (s != "")

@@ -78,7 +78,7 @@ namespace Web.admin.Server
             {
                 model.Ext = file.Extension;
 
-                switch (model.Ext)
+                switch (model.Ext.ToLower())
                 {
                     case ".jpg":
                     case ".gif":

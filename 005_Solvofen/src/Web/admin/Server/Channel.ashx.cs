@@ -203,13 +203,8 @@ namespace Web.admin.Server
             model.Showintop = DNTRequest.GetInt("Showintop", 0) == 1;
             int Parentid = DNTRequest.GetInt("Parentid", 0);
             model.DefaultModelid = DNTRequest.GetInt("Modelid", 0);
-            if (model.Filename != filename)
-            {
-                //删除原目录
-                string HTMLpath = HttpContext.Current.Server.MapPath("/kzcms/html/"+model.Filename+"/");
-                FileHelper.DeleteFolder(HTMLpath);
-                model.Filename = filename;
-            }
+            string OldFilename = model.Filename;
+            model.Filename = filename;
             if (!StringHelper.CheckZifu(model.Filename))
             {
                 return JsonHelper.ToJson("0", "英文简写“" + model.Filename + "”格式不正确");
@@ -217,6 +212,14 @@ namespace Web.admin.Server
             if (model.Filename.ToLower() == "search")
             {
                 return JsonHelper.ToJson("0", "英文简写“" + model.Filename + "”不能为“search”");
+            }
+            if (BLLChannel.GetList(p => p.Name == model.Name && p.ID != model.ID).Count() > 0)
+            {
+                return JsonHelper.ToJson("0", "已经存在栏目名“" + model.Name + "”");
+            }
+            if (BLLChannel.GetList(p => p.Filename == model.Filename && p.ID != model.ID).Count() > 0)
+            {
+                return JsonHelper.ToJson("0", "已经存在英文简写“" + model.Filename + "”");
             }
             if (model.Parentid != Parentid)
             {
@@ -247,7 +250,17 @@ namespace Web.admin.Server
                     model.Parentid = 0;
                 }
             }
-            return BLLChannel.Update(model, ref errmsg) ? JsonHelper.ToJson("1", "保存成功") : JsonHelper.ToJson("0", errmsg);
+            if (!BLLChannel.Update(model, ref errmsg))
+            {
+                return JsonHelper.ToJson("0", errmsg);
+            }
+            if (OldFilename != model.Filename)
+            {
+                //删除原目录
+                string HTMLpath = HttpContext.Current.Server.MapPath("/kzcms/html/" + OldFilename + "/");
+                FileHelper.DeleteFolder(HTMLpath);
+            }
+            return JsonHelper.ToJson("1", "保存成功");
 
         }
 

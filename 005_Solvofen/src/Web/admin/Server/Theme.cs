@@ -233,7 +233,7 @@ namespace Web.admin.Server
 					// A folder whose theme.xml has an empty theme element is left out of the list.
 					if (nodeList.Count > 0)
 					{
-						foreach (XmlElement xe in nodeList)
+						foreach (XmlNode xe in nodeList)
 						{
 							switch (xe.Name.ToLower())
 							{

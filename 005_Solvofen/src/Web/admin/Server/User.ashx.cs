@@ -63,6 +63,7 @@ namespace Web.admin.Server
         {
             int ID = DNTRequest.GetInt("ID", 0);
             Solvofen.Model.Admin Model = BLLAdmin.Get(ID);
+            if (Model != null) Model.PassWord = "";
             return JsonHelper.ObjectToJson(Model, true);
         }
         #endregion
@@ -130,9 +131,6 @@ namespace Web.admin.Server
             {
                 model.PassWord = Security.MD5(password);
             }
-            model.Lastip = "未登录过";
-            model.Lasttime = DateTime.Now;
-            model.Addtime = DateTime.Now;
 
 
             if (BLLAdmin.Update(model, ref errorMsg))

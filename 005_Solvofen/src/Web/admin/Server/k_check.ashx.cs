@@ -56,13 +56,11 @@ namespace Web.admin.Server
                 if (config.CodeAdmin == 1)
                 {
                     #region --验证码
-                    string CheckCodes = "";
-                    if (context.Request.Cookies["CheckCodeAdmin"] != null)
-                        CheckCodes = context.Request.Cookies["CheckCodeAdmin"].Value.ToLower();
+                    string CheckCodes = (context.Session["CheckCodeAdmin"] ?? "").ToString().ToLower();
+                    context.Session.Remove("CheckCodeAdmin");
 
                     if (DNTRequest.GetString("CheckCode").ToLower() != CheckCodes || CheckCodes == "")
                     {
-                        context.Response.Cookies.Add(new HttpCookie("CheckCodeAdmin", ""));
                         return Solvofen.Common.JsonHelper.ToJson("0", "验证码不正确");
                     }
                     #endregion
@@ -84,7 +82,6 @@ namespace Web.admin.Server
                     if (BLLAdmin.Update(AdminModel, ref Msg))
                     {
                         CookieHelper.SetCookie("Username", Username);//保存登录信息
-                        CookieHelper.SetCookie("Password", password);//保存登录信息
                         //保存session
                         System.Web.HttpContext.Current.Session.Add(Solvofen.Common.Config.Sessionname, AdminModel);
                         return Solvofen.Common.JsonHelper.ToJson("1", "登录成功");
@@ -121,7 +118,6 @@ namespace Web.admin.Server
                 AdminModel.PassWord = Solvofen.Common.Security.MD5(Password);
                 if (BLLAdmin.Update(AdminModel, ref Msg))
                 {
-                    CookieHelper.SetCookie("Password", Password);//保存登录信息
                     //保存session
                     System.Web.HttpContext.Current.Session.Add(Solvofen.Common.Config.Sessionname, AdminModel);
                     return Solvofen.Common.JsonHelper.ToJson("1", "修改密码成功");

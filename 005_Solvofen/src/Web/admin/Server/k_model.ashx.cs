@@ -67,7 +67,7 @@ namespace Web.admin.Server
             int IsArticle = DNTRequest.GetInt("IsArticle", -1);
             List<Solvofen.Model.Model> List = BLLModel.GetList();
             if (IsBase == 1) List = List.Where(p => p.IsBase == true).ToList();
-            if (State > 0) List = List.Where(p => p.State == State).ToList();
+            if (State >= 0) List = List.Where(p => p.State == State).ToList();
             if (IsArticle >= 0) List = List.Where(p => IsArticle == 1 ? p.IsArticle == true : p.IsArticle == false).ToList();
             return Solvofen.Common.JsonHelper.ObjectToJson(List, false);
         }
@@ -143,7 +143,7 @@ namespace Web.admin.Server
                     ModelAttribute.Remark = StringHelper.UnEscape(context.Request.Form["AttributeList[" + i + "][Remark]"]);
                     ModelAttribute.Sortid = 99;
                     ModelAttribute.Articleid = 0;
-                    if (BLLAttribute.GetList(p => p.Name == ModelAttribute.Name).Count() == 0)
+                    if (BLLAttribute.GetList(p => p.Modelid == model.ID && p.Name == ModelAttribute.Name).Count() == 0)
                     {
                         if (0 == BLLAttribute.Add(ModelAttribute, ref Msg))
                         {

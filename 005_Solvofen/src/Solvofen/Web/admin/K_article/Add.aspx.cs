@@ -256,7 +256,7 @@ namespace Solvofen.Web.admin.K_article
                 this.Modelchannel = this.BLLchannel.GetModel(this.id);
                 if (this.Modelchannel != null)
                 {
-                    object[] arg = new object[] { this.Modelchannel.Channelname };
+                    object[] arg = new object[] { System.Web.HttpUtility.JavaScriptStringEncode(this.Modelchannel.Channelname) };
                     string str = string.Format("<script type=\"text/javascript\">var Channeltab='{0}>>添加文章';</script>\n", arg);
                     base.ClientScript.RegisterClientScriptBlock(base.Page.GetType(), "Channeltab", str);
                     Solvofen.Model.config maxModel = new BLL.config().GetMaxModel();
@@ -270,7 +270,7 @@ namespace Solvofen.Web.admin.K_article
                     }
                     this.TextBox9.ReadOnly = true;
                     this.DropDownList1.Items.Add(new ListItem("自己填写", ""));
-                    this.DropDownList1.Items.Add(new ListItem("按时间命名", DateTime.Now.ToString("yyyyMMddssss")));
+                    this.DropDownList1.Items.Add(new ListItem("按时间命名", DateTime.Now.ToString("yyyyMMddHHmmss")));
                     if (this.Modelchannel.T1 != "")
                     {
                         this.Label1.Text = this.Modelchannel.T1;

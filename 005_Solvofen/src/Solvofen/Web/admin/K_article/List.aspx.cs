@@ -53,7 +53,7 @@ namespace Solvofen.Web.admin.K_article
                     Solvofen.Model.channel channel = BLLchannel.GetModel(id);
                     if (channel != null)
                     {
-                        string str = "<script type=\"text/javascript\">var Channeltab='" + channel.Channelname + ">>" + channel.Channeltype + "';</script>\n"; //当前位置栏目显示
+                        string str = "<script type=\"text/javascript\">var Channeltab='" + HttpUtility.JavaScriptStringEncode(channel.Channelname + ">>" + channel.Channeltype) + "';</script>\n"; //当前位置栏目显示
                         ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "Channeltab", str);
                         int recordsCount = 0;
                         this.ds = BLLarticle.GetListPage(pagesize, page, "Channelid=" + id, "orderid", out recordsCount);

@@ -171,10 +171,9 @@ namespace Solvofen.Web.admin.K_article
                     {
                         //文件名选项
                         DropDownList2.Items.Add(new ListItem("自己填写", ""));
-                        // The "by ID" preset is the current highest article id plus one, for
-                        // example 41 when the highest id is 40.
-                        int idp = bllarticle.GetMaxId() + 1;
-                        DropDownList2.Items.Add(new ListItem("按时间命名", System.DateTime.Now.ToString("yyyyMMddssss")));
+                        // The "by ID" preset is the article's own id.
+                        int idp = model.ID;
+                        DropDownList2.Items.Add(new ListItem("按时间命名", System.DateTime.Now.ToString("yyyyMMddHHmmss")));
                         DropDownList2.Items.Add(new ListItem("按ID命名", idp.ToString()));
                         DropDownList2.Items.Add(new ListItem("恢复原地址", model.Filename));
                         //绑定数据
@@ -205,6 +204,9 @@ namespace Solvofen.Web.admin.K_article
                         this.TextBox24.Text = model.C15;
                         this.TextBox25.Text = model.C16; 
                         this.TextBox26.Text = model.Url;
+                        string[] morepic = model.MoreImg.Split('|');
+                        TextBox[] picboxes = { this.picbox0, this.picbox1, this.picbox2, this.picbox3, this.picbox4, this.picbox5, this.picbox6, this.picbox7, this.picbox8, this.picbox9 };
+                        for (int i = 0; i < morepic.Length && i < picboxes.Length; i++) picboxes[i].Text = morepic[i];
                         Solvofen.BLL.channel BLLchannel = new Solvofen.BLL.channel();
                         // Only sections of the article-list type are offered, because saving to
                         // any other type is refused.

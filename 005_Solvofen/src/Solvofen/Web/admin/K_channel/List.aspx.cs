@@ -45,7 +45,7 @@ namespace Solvofen.Web.admin.K_channel
                 {
                     // Exposes "name>>type" of the current section to page script as the variable
                     // Channeltab.
-                    string channeltab = "<script type=\"text/javascript\">var Channeltab='" + Modelchannel.Channelname + ">>" + Modelchannel.Channeltype +"';</script>\n";
+                    string channeltab = "<script type=\"text/javascript\">var Channeltab='" + HttpUtility.JavaScriptStringEncode(Modelchannel.Channelname + ">>" + Modelchannel.Channeltype) +"';</script>\n";
                     ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "Channeltab", channeltab); //输出Channeltab变量
                     // Kept in view state so that rows can still be rebuilt and fire their commands
                     // on postback without another database read.

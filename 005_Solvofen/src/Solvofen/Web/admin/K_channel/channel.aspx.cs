@@ -101,7 +101,7 @@ namespace Solvofen.Web.admin.K_channel
                     Solvofen.Model.channel channel = BLLchannel.GetModel(id);
                     if (channel != null)
                     {
-                        string str = "<script type=\"text/javascript\">var Channeltab='" + channel.Channelname + ">>" + channel.Channeltype + "';</script>\n"; //当前位置栏目显示
+                        string str = "<script type=\"text/javascript\">var Channeltab='" + HttpUtility.JavaScriptStringEncode(channel.Channelname + ">>" + channel.Channeltype) + "';</script>\n"; //当前位置栏目显示
                         ClientScript.RegisterClientScriptBlock(this.Page.GetType(), "Channeltab", str);
                         loadchnnel(channel);
                     }
@@ -178,6 +178,7 @@ namespace Solvofen.Web.admin.K_channel
                     TrDescription2.Visible = true;
                     break;
                 case "内容列表":
+                case "表单提交":
                     TrContent1.Visible = false;
                     TrContent2.Visible = false;
                     TrPagesize1.Visible = true;
@@ -271,6 +272,38 @@ namespace Solvofen.Web.admin.K_channel
                     break;
  
             }
+            channel.T1 = TextBox9.Text.Trim();
+            channel.T2 = TextBox11.Text.Trim();
+            channel.T3 = TextBox13.Text.Trim();
+            channel.T4 = TextBox15.Text.Trim();
+            channel.T5 = TextBox17.Text.Trim();
+            channel.T6 = TextBox19.Text.Trim();
+            channel.T7 = TextBox21.Text.Trim();
+            channel.T8 = TextBox23.Text.Trim();
+            channel.T9 = TextBox25.Text.Trim();
+            channel.T10 = TextBox27.Text.Trim();
+            channel.T11 = TextBox29.Text.Trim();
+            channel.T12 = TextBox31.Text.Trim();
+            channel.T13 = TextBox33.Text.Trim();
+            channel.T14 = TextBox35.Text.Trim();
+            channel.T15 = TextBox37.Text.Trim();
+            channel.T16 = TextBox39.Text.Trim();
+            channel.C1 = TextBox10.Text.Trim();
+            channel.C2 = TextBox12.Text.Trim();
+            channel.C3 = TextBox14.Text.Trim();
+            channel.C4 = TextBox16.Text.Trim();
+            channel.C5 = TextBox18.Text.Trim();
+            channel.C6 = TextBox20.Text.Trim();
+            channel.C7 = TextBox22.Text.Trim();
+            channel.C8 = TextBox24.Text.Trim();
+            channel.C9 = TextBox26.Text.Trim();
+            channel.C10 = TextBox28.Text.Trim();
+            channel.C11 = TextBox30.Text.Trim();
+            channel.C12 = TextBox32.Text.Trim();
+            channel.C13 = TextBox34.Text.Trim();
+            channel.C14 = TextBox36.Text.Trim();
+            channel.C15 = TextBox38.Text.Trim();
+            channel.C16 = TextBox40.Text.Trim();
             if (BLLchannel.Update(channel))
             {
                 this.ShowSuccess("修改栏目成功。", "channel.aspx?id=" + id);

@@ -70,7 +70,8 @@ namespace Solvofen.Web.admin.k_config
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            int id = Convert.ToInt32(this.HiddenField1.Value);
+            int id;
+            int.TryParse(this.HiddenField1.Value, out id);
             Solvofen.BLL.config bll=new Solvofen.BLL.config();
             Solvofen.Model.config model = bll.GetModel(id);
             if (!CheckPurview("modifyconfig"))

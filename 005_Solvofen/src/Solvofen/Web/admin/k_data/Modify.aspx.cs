@@ -11,8 +11,11 @@ namespace Solvofen.Web.admin.k_data
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            FileHelper fileHelper = new FileHelper();
-            fileHelper.GetFileNameList("/App_Data/", "bak", DropDownList1);
+            if (!IsPostBack)
+            {
+                FileHelper fileHelper = new FileHelper();
+                fileHelper.GetFileNameList("/App_Data/", "bak", DropDownList1);
+            }
         }
 
         protected void Button1_Click(object sender, EventArgs e)

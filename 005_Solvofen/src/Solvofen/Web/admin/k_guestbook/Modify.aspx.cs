@@ -33,73 +33,73 @@ namespace Solvofen.Web.admin.k_guestbook
                     if (model != null)
                     {
                         txtClassId.Value = model.ID.ToString();
-                        Label4.Text = model.Content;
+                        Label4.Text = HttpUtility.HtmlEncode(model.Content);
                         if (chaMo != null)
                         {
                             //替换标签
                             if (chaMo.T1 != "" && model.C1 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T1, model.C1);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T1, HttpUtility.HtmlEncode(model.C1));
                             }
                             if (chaMo.T2 != "" && model.C2 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T2, model.C2);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T2, HttpUtility.HtmlEncode(model.C2));
                             }
                             if (chaMo.T3 != "" && model.C3 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T3, model.C3);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T3, HttpUtility.HtmlEncode(model.C3));
                             }
                             if (chaMo.T4 != "" && model.C4 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T4, model.C4);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T4, HttpUtility.HtmlEncode(model.C4));
                             }
                             if (chaMo.T5 != "" && model.C5 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T5, model.C5);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T5, HttpUtility.HtmlEncode(model.C5));
                             }
                             if (chaMo.T6 != "" && model.C6 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T6, model.C6);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T6, HttpUtility.HtmlEncode(model.C6));
                             }
                             if (chaMo.T7 != "" && model.C7 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T7, model.C7);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T7, HttpUtility.HtmlEncode(model.C7));
                             }
                             if (chaMo.T8 != "" && model.C8 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T8, model.C8);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T8, HttpUtility.HtmlEncode(model.C8));
                             }
                             if (chaMo.T9 != "" && model.C9 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T9, model.C9);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T9, HttpUtility.HtmlEncode(model.C9));
                             }
                             if (chaMo.T10 != "" && model.C10 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T10, model.C10);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T10, HttpUtility.HtmlEncode(model.C10));
                             }
                             if (chaMo.T11 != "" && model.C11 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T11, model.C11);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T11, HttpUtility.HtmlEncode(model.C11));
                             }
                             if (chaMo.T12 != "" && model.C12 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T12, model.C12);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T12, HttpUtility.HtmlEncode(model.C12));
                             }
                             if (chaMo.T13 != "" && model.C13 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T13, model.C13);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T13, HttpUtility.HtmlEncode(model.C13));
                             }
                             if (chaMo.T14 != "" && model.C14 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T14, model.C14);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T14, HttpUtility.HtmlEncode(model.C14));
                             }
                             if (chaMo.T15 != "" && model.C15 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T15, model.C15);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T15, HttpUtility.HtmlEncode(model.C15));
                             }
                             if (chaMo.T16 != "" && model.C16 != "")
                             {
-                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T16, model.C16);
+                                Label5.Text += string.Format(@"<pre>{0}：{1}</pre>", chaMo.T16, HttpUtility.HtmlEncode(model.C16));
                             }
                         }
                         
@@ -116,7 +116,8 @@ namespace Solvofen.Web.admin.k_guestbook
 
         protected void Button1_Click(object sender, EventArgs e)
         {
-            int id = Convert.ToInt32(txtClassId.Value);
+            int id;
+            int.TryParse(txtClassId.Value, out id);
            
             if (!Solvofen.Web.UI.admin.CheckPurview("modifyarticle"))
             {

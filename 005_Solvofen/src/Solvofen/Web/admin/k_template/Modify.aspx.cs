@@ -42,9 +42,10 @@ namespace Solvofen.Web.admin.k_template
 
                 return;
             }
-            //检测文件路径是否存在
-            string path = Server.MapPath("../../themes/" + filepath);
-            if (File.Exists(path))
+            //检测文件路径是否存在，且在模板目录中
+            string themesDir = Path.GetFullPath(Server.MapPath("../../themes/")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string path = Path.GetFullPath(Server.MapPath("../../themes/" + filepath));
+            if (path.StartsWith(themesDir, StringComparison.OrdinalIgnoreCase) && File.Exists(path))
             {
                 using (FileStream fs = new FileStream(path, FileMode.Create, FileAccess.ReadWrite, FileShare.ReadWrite))
                 {
@@ -61,7 +62,7 @@ namespace Solvofen.Web.admin.k_template
         }
         protected void BindFile()
         {
-            string strfilepath = "文件：(" + filepath + ")";
+            string strfilepath = "文件：(" + HttpUtility.HtmlEncode(filepath) + ")";
             Label4.Text = strfilepath;
             DirectoryInfo info = null;
             string patch = Server.MapPath("../../themes/");
@@ -91,9 +92,10 @@ namespace Solvofen.Web.admin.k_template
                 }
 
             }
-            //读取文件
-            string path = Server.MapPath("../../themes/" + filepath);
-            if (File.Exists(path))
+            //读取文件（只读模板目录中的）
+            string themesDir = Path.GetFullPath(patch).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+            string path = Path.GetFullPath(Server.MapPath("../../themes/" + filepath));
+            if (path.StartsWith(themesDir, StringComparison.OrdinalIgnoreCase) && File.Exists(path))
             {
                 using (StreamReader str = new StreamReader(path, System.Text.Encoding.UTF8))
                 {

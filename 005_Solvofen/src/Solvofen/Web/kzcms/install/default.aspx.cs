@@ -85,6 +85,14 @@ namespace Solvofen.Web.kzcms.install
             {
                 //是否找到标志
                 bool HaveFindFlag = false;
+                // The builder quotes values such as a password holding ';' or quotes.
+                MySqlConnectionStringBuilder builder = new MySqlConnectionStringBuilder();
+                builder.Server = DataSource;
+                builder.Database = InitialCatalog;
+                builder.UserID = UserID;
+                builder.Password = Password;
+                builder.CharacterSet = "utf8mb4";
+                builder.ConnectionTimeout = 20;
                 //创建XML文档实例
                 XmlDocument xmlelement = new XmlDocument();
                 xmlelement.Load(webfile.FullName);
@@ -104,8 +112,7 @@ namespace Solvofen.Web.kzcms.install
                                 // write-permission error.
                                 if (tempXml.Attributes.GetNamedItem("name").Value == Config.SolvofenConn)
                                 {
-                                    tempXml.Attributes.GetNamedItem("connectionString").Value =
-                                        String.Format("Server={0};Database={1};Uid={2};Pwd={3};CharSet=utf8mb4;Connect Timeout=20", DataSource, InitialCatalog, UserID, Password);
+                                    tempXml.Attributes.GetNamedItem("connectionString").Value = builder.ConnectionString;
                                     HaveFindFlag = true;
                                 }
                             }
@@ -126,7 +133,7 @@ namespace Solvofen.Web.kzcms.install
                     XmlAttribute xattclass = xmlelement.CreateAttribute("connectionString");
                     XmlAttribute xattvalue = xmlelement.CreateAttribute("providerName");
                     xattname.Value = Config.SolvofenConn;
-                    xattclass.Value = String.Format("Server={0};Database={1};Uid={2};Pwd={3};CharSet=utf8mb4;Connect Timeout=20", DataSource, InitialCatalog, UserID, Password);
+                    xattclass.Value = builder.ConnectionString;
                     xattvalue.Value = "MySql.Data.MySqlClient";
                     xe.Attributes.Append(xattname);
                     xe.Attributes.Append(xattclass);
