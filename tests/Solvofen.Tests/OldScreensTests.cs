@@ -17,14 +17,10 @@ namespace Solvofen.Tests
             Site.EnsureInstalled();
         }
 
-        /// <summary>The hidden fields of a page's form.</summary>
-        static System.Collections.Generic.Dictionary<string, string> Form(string page) => Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")
-            .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
-
         /// <summary>Posts the login form of /admin/login.aspx as its image button does; returns Label1.</summary>
         static string Login(Site.Browser b, string user, string password)
         {
-            var form = Form(b.Text(b.Get("/admin/login.aspx")));
+            var form = Site.Form(b.Text(b.Get("/admin/login.aspx")));
             form["TextBox1"] = user;
             form["TextBox2"] = password;
             form["ImageButton1.x"] = "10";
@@ -63,7 +59,7 @@ namespace Solvofen.Tests
             try
             {
                 var b = new Site.Browser();
-                var form = Form(b.Text(b.Get("/admin/k_data/Modify.aspx")));
+                var form = Site.Form(b.Text(b.Get("/admin/k_data/Modify.aspx")));
                 form["DropDownList1"] = bak;
                 form["Button2"] = "删除";
                 // Without a session the delete is refused, and the list still names each backup once.

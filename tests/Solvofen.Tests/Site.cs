@@ -72,10 +72,17 @@ namespace Solvofen.Tests
             return false;
         }
 
-        static Dictionary<string, string> Wizard(string page, string database)
+        /// <summary>The hidden fields (view state and the like) of a WebForms page's form.</summary>
+        public static Dictionary<string, string> Form(string page)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
             foreach (Match m in Regex.Matches(page, "name=\"(__\\w+)\" id=\"\\w+\" value=\"([^\"]*)\"")) form[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            return form;
+        }
+
+        static Dictionary<string, string> Wizard(string page, string database)
+        {
+            Dictionary<string, string> form = Form(page);
             form["TextBox1"] = "127.0.0.1";
             form["TextBox2"] = database;
             form["TextBox3"] = "solvofen";
