@@ -8,7 +8,7 @@
 set -euo pipefail
 ROOT=$(cd "$(dirname "$0")" && pwd)
 RUN=$ROOT/.run
-SITE=${SOLVOFEN_SITE:-$ROOT/005_Solvofen/site}
+SITE=${SOLVOFEN_SITE:-$ROOT/Solvofen/site}
 DB_PORT=3306
 PORT=8080
 FCGI_PORT=9000

@@ -20,7 +20,7 @@ namespace Solvofen.Tests
 {
     /// <summary>
     /// The site that run.sh serves (SOLVOFEN_URL, default http://127.0.0.1:8080; web root SOLVOFEN_SITE,
-    /// default 005_Solvofen/site), installed through its wizard on first use, and its database.
+    /// default Solvofen/site), installed through its wizard on first use, and its database.
     /// </summary>
     public static class Site
     {
@@ -101,8 +101,8 @@ namespace Solvofen.Tests
             string site = Environment.GetEnvironmentVariable("SOLVOFEN_SITE");
             if (site != null) return site;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "005_Solvofen/site/web.config"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            return Path.Combine(dir, "005_Solvofen/site");
+            while (!File.Exists(Path.Combine(dir, "Solvofen/site/web.config"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return Path.Combine(dir, "Solvofen/site");
         }
 
         /// <summary>A value as the admin pages send it: escape()d.</summary>
