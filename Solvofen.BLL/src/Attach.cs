@@ -19,8 +19,7 @@ namespace Solvofen.BLL
 		/// <returns></returns>
 		public List<Solvofen.Model.Attach> GetList()
 		{
-			var query = db.Attachs;
-			return query.ToList();
+			return db.Attachs.ToList();
 		}
 
 		/// <summary>
@@ -31,8 +30,7 @@ namespace Solvofen.BLL
 		public List<Solvofen.Model.Attach> GetList(Func<Solvofen.Model.Attach, bool> wherelambda)
 		{
 			// The Func filter runs in memory after all Attach rows are loaded.
-			var query = db.Attachs.Where(wherelambda);
-			return query.ToList();
+			return db.Attachs.Where(wherelambda).ToList();
 		}
 
 		/// <summary>
@@ -116,8 +114,7 @@ namespace Solvofen.BLL
 		public Solvofen.Model.Attach Get(int ID)
 		{
 			// Returns null for an unknown ID, unlike the channel lookup, which throws.
-			var query = db.Attachs.FirstOrDefault(p => p.ID == ID);
-			return query;
+			return db.Attachs.FirstOrDefault(p => p.ID == ID);
 
 		}
 

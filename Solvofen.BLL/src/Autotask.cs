@@ -101,8 +101,7 @@ namespace Solvofen.BLL
                 if (isupdate)
                 {
                     //更新时间
-                    var nowTiem = DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture);
-                    Log.WriteTime(txt,nowTiem);
+                    Log.WriteTime(txt,DateTime.Now.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 }
 
             }
@@ -117,7 +116,7 @@ namespace Solvofen.BLL
             Solvofen.BLL.Article bll = new Article();
              // State 2 marks an article waiting for its Tasktime; once that time has passed it is
              // switched to 0, which means published.
-             var list = bll.GetList(p => p.State == 2&&p.Tasktime<=DateTime.Now).ToList();
+             var list = bll.GetList(p => p.State == 2&&p.Tasktime<=DateTime.Now);
              foreach (var model in list)
              {
                  model.State = 0;//发布

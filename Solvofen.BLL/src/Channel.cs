@@ -34,8 +34,7 @@ namespace Solvofen.BLL
 		{
 			// Because the filter is a Func rather than an Expression, Where runs in memory over
 			// every Channel row loaded from the database.
-			var query = db.Channels.Where(wherelambda).OrderBy(p => p.Sortid).ThenByDescending(p => p.ID);
-			return query.ToList();
+			return db.Channels.Where(wherelambda).OrderBy(p => p.Sortid).ThenByDescending(p => p.ID).ToList();
 		}
 
 		/// <summary>
@@ -113,8 +112,7 @@ namespace Solvofen.BLL
 		public Solvofen.Model.Channel Get(int ID)
 		{
 			// Null when no channel has this ID.
-			var query = db.Channels.FirstOrDefault(p => p.ID == ID);
-			return query;
+			return db.Channels.FirstOrDefault(p => p.ID == ID);
 
 		}
 
