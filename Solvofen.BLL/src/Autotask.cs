@@ -173,10 +173,10 @@ namespace Solvofen.BLL
                     Thread.Sleep(10000);//释放10秒
                     // No database or an empty URL when there is no configuration throws, which is
                     // logged and returns false.
-                    HttpWebRequest lhswr = (HttpWebRequest)WebRequest.Create(Url);
-                    HttpWebResponse lhswm = (HttpWebResponse)lhswr.GetResponse();
-                    Stream mystream = lhswm.GetResponseStream();
-                    lhswm.Close();
+                    HttpWebRequest request = (HttpWebRequest)WebRequest.Create(Url);
+                    HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                    Stream mystream = response.GetResponseStream();
+                    response.Close();
                 }
                 catch (Exception ex)
                 {
@@ -191,7 +191,7 @@ namespace Solvofen.BLL
         /// </summary>
         public static void UpdateSitemap()
         {
-            string SitemapPath = "/baidusitemap.xml"; string GoogleSitemapPath = "/googlesitemap.xml";
+            string BaidusitemapPath = "/baidusitemap.xml"; string GoogleSitemapPath = "/googlesitemap.xml";
             string web = "";
             Solvofen.Model.Config config = new Config().GetMaxModel();
             if (config != null)
@@ -205,27 +205,27 @@ namespace Solvofen.BLL
             {
                 //获取URL列表
                string urls=GetUrlList(web);
-               StringBuilder sb = new StringBuilder();
-               StringBuilder sb2 = new StringBuilder();
+               StringBuilder baiduXml = new StringBuilder();
+               StringBuilder googleXml = new StringBuilder();
 
                //添加百度SiteMap
-               sb.Append("<?xml  version=\"1.0\" encoding=\"utf-8\"?>\r\n");
-               sb.Append("<urlset>\r\n");
+               baiduXml.Append("<?xml  version=\"1.0\" encoding=\"utf-8\"?>\r\n");
+               baiduXml.Append("<urlset>\r\n");
 
-               sb.Append(urls);
-               sb.Append("</urlset>\r\n");
+               baiduXml.Append(urls);
+               baiduXml.Append("</urlset>\r\n");
 
                // The Google file has no XML declaration, while the Baidu file has one but no
                // namespace.
-               sb2.Append("<urlset xmlns=\"http://www.google.com/schemas/sitemap/0.9\">\r\n");
-               sb2.Append(urls);
-               sb2.Append("</urlset>\r\n");
+               googleXml.Append("<urlset xmlns=\"http://www.google.com/schemas/sitemap/0.9\">\r\n");
+               googleXml.Append(urls);
+               googleXml.Append("</urlset>\r\n");
 
 
-                FileHelper SitmapFile = new FileHelper(SitemapPath);
-                SitmapFile.file = sb.ToString();
+                FileHelper BaidusitemapFile = new FileHelper(BaidusitemapPath);
+                BaidusitemapFile.file = baiduXml.ToString();
                 FileHelper GooglesitemapFile = new FileHelper(GoogleSitemapPath);
-                GooglesitemapFile.file = sb2.ToString();
+                GooglesitemapFile.file = googleXml.ToString();
             }
 
         }
@@ -237,20 +237,20 @@ namespace Solvofen.BLL
         {
             #region 模块数据库
             var routelist = new Route().GetList();
-            var route = routelist.FirstOrDefault(p => p.Type == "List");//列表模块
-            var route2 = routelist.FirstOrDefault(p => p.Type == "Article");//文章模块
-            var route3 = routelist.FirstOrDefault(p => p.Type == "Feedback");//反馈模块
-            var route4 = routelist.FirstOrDefault(p => p.Type == "Search");//搜索模块
+            var listRoute = routelist.FirstOrDefault(p => p.Type == "List");//列表模块
+            var articleRoute = routelist.FirstOrDefault(p => p.Type == "Article");//文章模块
+            var feedbackRoute = routelist.FirstOrDefault(p => p.Type == "Feedback");//反馈模块
+            var searchRoute = routelist.FirstOrDefault(p => p.Type == "Search");//搜索模块
             #endregion
 
             #region 获得实体List
-            Channel BchannelRepo = new Channel();
-            Article BarticleRepo = new Article();
-            Search BsearchRepo = new Search();
+            Channel channelBll = new Channel();
+            Article articleBll = new Article();
+            Search searchBll = new Search();
 
-            var channelList = BchannelRepo.GetList();//栏目
-            var articleList = BarticleRepo.GetList();//文章
-            var searchList = BsearchRepo.GetList();//关键字库
+            var channelList = channelBll.GetList();//栏目
+            var articleList = articleBll.GetList();//文章
+            var searchList = searchBll.GetList();//关键字库
             #endregion
 
             #region 构建URL
@@ -269,7 +269,7 @@ namespace Solvofen.BLL
                 if (string.IsNullOrEmpty(channel.Url))
                 {
                     //计算URL
-                    channel.Url = String.Format("{0}/{1}", Host, route.Url).Replace("{Channelname}", channel.Filename).Replace("{ChannelID}", channel.ID.ToString());
+                    channel.Url = String.Format("{0}/{1}", Host, listRoute.Url).Replace("{Channelname}", channel.Filename).Replace("{ChannelID}", channel.ID.ToString());
                     //添加Url
                     sb.Append("<url>\r\n");
                     sb.AppendFormat("<loc>{0}</loc>\r\n", channel.Url);
@@ -281,11 +281,11 @@ namespace Solvofen.BLL
             foreach (var article in articleList)
             {
                 // One channel lookup per article.
-                var chan = BchannelRepo.Get(article.Channelid);
+                var chan = channelBll.Get(article.Channelid);
                 //计算URL
                 if (chan != null)
                 {
-                    article.Url = String.Format("{0}/{1}", Host, route2.Url).Replace("{Channelname}", chan.Filename).Replace("{ChannelID}", chan.ID.ToString()).Replace("{ArticleID}", article.ID.ToString());
+                    article.Url = String.Format("{0}/{1}", Host, articleRoute.Url).Replace("{Channelname}", chan.Filename).Replace("{ChannelID}", chan.ID.ToString()).Replace("{ArticleID}", article.ID.ToString());
                     // With no Filename, the article ID takes the place of {Articlename}.
                     if (string.IsNullOrEmpty(article.Filename))
                     {
@@ -299,7 +299,7 @@ namespace Solvofen.BLL
                 else
                 {
                     //计算URL（没有栏目）
-                    article.Url = String.Format("{0}/{1}", Host, route2.Url).Replace("{ArticleID}", article.ID.ToString()).Replace("{Articlename}", article.Filename);
+                    article.Url = String.Format("{0}/{1}", Host, articleRoute.Url).Replace("{ArticleID}", article.ID.ToString()).Replace("{Articlename}", article.Filename);
                 }
 
                 //添加Url
@@ -311,7 +311,7 @@ namespace Solvofen.BLL
 
             //4.读留言地址
             sb.Append("<url>\r\n");
-            sb.AppendFormat("<loc>{0}</loc>\r\n", String.Format("{0}/{1}", Host, route3.Url));
+            sb.AppendFormat("<loc>{0}</loc>\r\n", String.Format("{0}/{1}", Host, feedbackRoute.Url));
             sb.Append("</url>\r\n");
 
             //5.关键字搜索
@@ -319,7 +319,7 @@ namespace Solvofen.BLL
             {
                 sb.Append("<url>\r\n");
                 // Keywords go into the URL as they are, escaped for the XML.
-                sb.AppendFormat("<loc>{0}</loc>\r\n", System.Security.SecurityElement.Escape(String.Format("{0}/{1}", Host, route4.Url.Replace("{Keyword}",search.Keyword))));
+                sb.AppendFormat("<loc>{0}</loc>\r\n", System.Security.SecurityElement.Escape(String.Format("{0}/{1}", Host, searchRoute.Url.Replace("{Keyword}",search.Keyword))));
                 sb.Append("</url>\r\n");
             }
 
