@@ -19,15 +19,14 @@ namespace Solvofen.BLL
         /// <returns></returns>
         public List<Solvofen.Model.Route> GetList()
         {
-            // Despite its name, true means a usable cached list exists and the file need not be
-            // read.
-            bool rebuild = false;
+            // True when a usable cached list exists and the file need not be read.
+            bool cached = false;
             List<Solvofen.Model.Route> routelist = null;
             //如果网页编译或重新启动，需要进行重新建立缓存
-            object cacheType = System.Web.HttpRuntime.Cache.Get(Solvofen.Common.Config.RewritecacheKey);
+            object cacheItem = System.Web.HttpRuntime.Cache.Get(Solvofen.Common.Config.RewritecacheKey);
             // An empty cached list counts as missing, so the rewrite file is reread on every call
             // until it yields at least one route.
-            if (cacheType != null)
+            if (cacheItem != null)
             {
                 //判断Cache，检测是否有内容 
                 routelist = (List<Solvofen.Model.Route>)System.Web.HttpRuntime.Cache.Get(Solvofen.Common.Config.RewritecacheKey);
@@ -35,22 +34,22 @@ namespace Solvofen.BLL
                 {
                     //判断缓存内容总数是否大于0
                     if (routelist.Count() > 0)
-                    { rebuild = true; }
+                    { cached = true; }
                 }
             }
             //如果缓存中不存在，就读取文件到缓中
-            if (!rebuild)
+            if (!cached)
             {
                 // Physical path of the rewrite file, used both to load it and as the cache
                 // dependency.
-                string RewritecacheKey = HttpContext.Current.Server.MapPath(Solvofen.Common.Config.RewriteUrl);
+                string XmlPath = HttpContext.Current.Server.MapPath(Solvofen.Common.Config.RewriteUrl);
 
                 routelist = new List<Solvofen.Model.Route>();
 
                 XmlDocument xDoc = new XmlDocument();
                 // External DTDs and entities are not resolved while loading the file.
                 xDoc.XmlResolver = null;
-                xDoc.Load(RewritecacheKey);
+                xDoc.Load(XmlPath);
                 // Throws if the file has no rewrite root element, and every item must carry url
                 // and type attributes.
                 XmlNode Root = xDoc.SelectSingleNode("rewrite");
@@ -111,7 +110,7 @@ namespace Solvofen.BLL
                 {
                     // The cache entry is dropped when the rewrite file changes, forcing a reload
                     // on the next call.
-                    HttpRuntime.Cache.Insert(Solvofen.Common.Config.RewritecacheKey, routelist, new System.Web.Caching.CacheDependency(RewritecacheKey));
+                    HttpRuntime.Cache.Insert(Solvofen.Common.Config.RewritecacheKey, routelist, new System.Web.Caching.CacheDependency(XmlPath));
                 }
             }
             return routelist;
