@@ -553,7 +553,7 @@ namespace Solvofen.DAL
 		public DataSet GetListPage(int pagesize, int page,string strWhere,string filedOrder,ref int count)
 		{
 			if(strWhere==""){strWhere="1=1";}
-			int num=pagesize*(page-1);
+			int start=pagesize*(page-1);
 			string strSql="";
 			if (page <= 1)
 			{
@@ -561,7 +561,7 @@ namespace Solvofen.DAL
 			}
 			else
 			{
-			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where "+strWhere+"  and  ID not in(select top "+num+" ID from k_form  where "+strWhere+" order by "+filedOrder+") order by "+filedOrder;
+			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where "+strWhere+"  and  ID not in(select top "+start+" ID from k_form  where "+strWhere+" order by "+filedOrder+") order by "+filedOrder;
 			}
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@pagesize", OleDbType.Integer),
@@ -578,7 +578,7 @@ namespace Solvofen.DAL
 		public DataSet GetListPage(int pagesize, int page,string strWhere,string filedOrder)
 		{
 			if(strWhere==""){strWhere="1=1";}
-			int num=pagesize*(page-1);
+			int start=pagesize*(page-1);
 			string strSql="";
 			if (page <= 1)
 			{
@@ -586,7 +586,7 @@ namespace Solvofen.DAL
 			}
 			else
 			{
-			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where "+strWhere+"  and  ID not in(select top "+num+" ID from k_form  where "+strWhere+" order by "+filedOrder+") order by "+filedOrder;
+			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where "+strWhere+"  and  ID not in(select top "+start+" ID from k_form  where "+strWhere+" order by "+filedOrder+") order by "+filedOrder;
 			}
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@pagesize", OleDbType.Integer),
@@ -600,7 +600,7 @@ namespace Solvofen.DAL
 		/// </summary>
 		public DataSet GetListPage(int pagesize, int page, int classid)
 		{
-			int num=pagesize*(page-1);
+			int start=pagesize*(page-1);
 			string strSql="";
 			if (page <= 1)
 			{
@@ -608,7 +608,7 @@ namespace Solvofen.DAL
 			}
 			else
 			{
-			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where channelid=  @classid  and  ID not in(select top "+num+" ID from k_form  where channelid="+classid+"  order by ID) order by ID";
+			strSql="select top  "+pagesize+" ID,Content,Reply,State,Posttime,Replytime,Channelid,Articleid,Userid,T1,T2,T3,T4,T5,T6,T7,T8,T9,T10,T11,T12,T13,T14,T15,T16,C1,C2,C3,C4,C5,C6,C7,C8,C9,C10,C11,C12,C13,C14,C15,C16 from k_form where channelid=  @classid  and  ID not in(select top "+start+" ID from k_form  where channelid="+classid+"  order by ID) order by ID";
 			}
 			OleDbParameter[] parameters = {
 					new OleDbParameter("@classid", OleDbType.Integer,4)};
