@@ -113,7 +113,7 @@ namespace Solvofen.BLL
 		/// <returns>Model.Attach 模型，不存在时为null</returns>
 		public Solvofen.Model.Attach Get(int ID)
 		{
-			// Returns null for an unknown ID, unlike the channel lookup, which throws.
+			// Returns null for an unknown ID.
 			return db.Attachs.FirstOrDefault(p => p.ID == ID);
 
 		}
