@@ -34,8 +34,8 @@ namespace Solvofen.TemplateEngine
         {
             // The route list and each article's channel are fetched again on every call, and the
             // channel once per article.
-            List<Model.Route> ModelList = new BLL.Route().GetList();
-            Model.Route route = ModelList.FirstOrDefault(p => p.Type == "Article");
+            List<Model.Route> RouteList = new BLL.Route().GetList();
+            Model.Route route = RouteList.FirstOrDefault(p => p.Type == "Article");
 
             if (route != null)
             {
@@ -92,8 +92,8 @@ namespace Solvofen.TemplateEngine
                 return model;
             }
 
-            List<Model.Route> ModelList = new BLL.Route().GetList();
-            Model.Route route = ModelList.FirstOrDefault(p => p.Type == "Article");
+            List<Model.Route> RouteList = new BLL.Route().GetList();
+            Model.Route route = RouteList.FirstOrDefault(p => p.Type == "Article");
 
             if (route != null)
             {
@@ -440,12 +440,12 @@ namespace Solvofen.TemplateEngine
             list.AllCount = enumItemList.Count();
             int SkipCount = (Pageindex - 1)*Pagesize;
 
-            List<Model.Article> list1 =
+            List<Model.Article> pageList =
                 enumItemList.OrderByDescending(p => p.IsTop).ThenByDescending(p => p.ID).Skip(
                     SkipCount).
                     Take(Pagesize).ToList();
-            list1 = FormatUrl(list1);
-            list.List = list1;
+            pageList = FormatUrl(pageList);
+            list.List = pageList;
             list.PageSize = Pagesize;
             list.PageIndex = Pageindex;
 
@@ -488,20 +488,20 @@ namespace Solvofen.TemplateEngine
         {
             string msg = "";
             BLL.Search SearchBLL = new BLL.Search();
-            Model.Search Model = SearchBLL.GetList(p => p.Keyword == Keyword).FirstOrDefault();
+            Model.Search model = SearchBLL.GetList(p => p.Keyword == Keyword).FirstOrDefault();
 
-            if (Model == null)
+            if (model == null)
             {
-                Model = new Model.Search();
-                Model.Keyword = Keyword;
-                Model.Addtime = DateTime.Now;
-                Model.Clicks = 1;
-                SearchBLL.Add(Model, ref msg);
+                model = new Model.Search();
+                model.Keyword = Keyword;
+                model.Addtime = DateTime.Now;
+                model.Clicks = 1;
+                SearchBLL.Add(model, ref msg);
             }
             else
             {
-                Model.Clicks += 1;
-                SearchBLL.Update(Model, ref msg);
+                model.Clicks += 1;
+                SearchBLL.Update(model, ref msg);
             }
 
             // Paging is normalised only after the search is recorded.
@@ -563,12 +563,12 @@ namespace Solvofen.TemplateEngine
             IEnumerable<Model.Article> enumItemList =
                 db.Articles.AsEnumerable().Where(p => IDArr.Contains(p.Channelid.ToString()) && p.State == 0).ToList();
             list.AllCount = enumItemList.Count();
-            List<Model.Article> list1 =
+            List<Model.Article> pageList =
                  enumItemList.OrderByDescending(p => p.IsTop).ThenByDescending(p => p.ID).Skip(
                     SkipCount).
                     Take(Pagesize).ToList();
-            list1 = FormatUrl(list1);
-            list.List = list1;
+            pageList = FormatUrl(pageList);
+            list.List = pageList;
             list.PageSize = Pagesize;
             list.PageIndex = Pageindex;
 
@@ -605,12 +605,12 @@ namespace Solvofen.TemplateEngine
 
             ArticleList list = new ArticleList();
             list.AllCount = enumItemList.Count();
-            List<Model.Article> list1 =
+            List<Model.Article> pageList =
                 enumItemList.OrderByDescending(p => p.IsTop).ThenByDescending(p => p.ID).Skip(
                     SkipCount).
                     Take(Pagesize).ToList();
-            list1 = FormatUrl(list1);
-            list.List = list1;
+            pageList = FormatUrl(pageList);
+            list.List = pageList;
             list.PageSize = Pagesize;
             list.PageIndex = Pageindex;
 

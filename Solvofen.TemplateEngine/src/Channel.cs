@@ -147,8 +147,8 @@ namespace Solvofen.TemplateEngine
         {
             var m = db.Channels.Where(p => p.Parentid == ChannelID).OrderBy(p => p.Sortid).ThenByDescending(p => p.ID);
             // Pages count from 1, so page 3 of size 10 skips 20 rows.
-            int sum = (Pageindex - 1) * Pagesize;
-            List<Model.Channel> list = m.Skip(sum).Take(Pagesize).ToList();
+            int SkipCount = (Pageindex - 1) * Pagesize;
+            List<Model.Channel> list = m.Skip(SkipCount).Take(Pagesize).ToList();
             return FormatUrl(list);
         }
 
@@ -163,8 +163,8 @@ namespace Solvofen.TemplateEngine
             // The ID list must start and end with a comma, as in ",3,5,", or its first and last
             // IDs never match.
             var m = db.Channels.Where(p => ChannelIDList.Contains("," + p.ID + ",")).OrderBy(p => p.Sortid).ThenByDescending(p => p.ID);
-            int sum = (Pageindex - 1) * Pagesize;
-            List<Model.Channel> list = m.Skip(sum).Take(Pagesize).ToList();
+            int SkipCount = (Pageindex - 1) * Pagesize;
+            List<Model.Channel> list = m.Skip(SkipCount).Take(Pagesize).ToList();
             return FormatUrl(list);
         }
 
