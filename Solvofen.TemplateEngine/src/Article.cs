@@ -287,7 +287,6 @@ namespace Solvofen.TemplateEngine
             // Values are looked up with one query per attribute.
             List<Attribute> ModelAttributeList =
                 db.Attributes.Where(p => p.Modelid == ModelID).OrderBy(p => p.Sortid).ToList();
-            BLL.AttributeValue attributeValueBLL = new BLL.AttributeValue();
 
             foreach (Attribute ModelAttribute in ModelAttributeList)
             {
@@ -322,7 +321,6 @@ namespace Solvofen.TemplateEngine
 
             List<Attribute> ModelAttributeList =
                 db.Attributes.Where(p => p.Modelid == ModelArticle.Modelid).OrderBy(p => p.Sortid).ToList();
-            BLL.AttributeValue attributeValueBLL = new BLL.AttributeValue();
 
             foreach (Attribute ModelAttribute in ModelAttributeList)
             {

@@ -374,8 +374,7 @@ namespace Solvofen.TemplateEngine
         public List<Solvofen.Model.channel> GetModelList(int Parentid, int Channelid)
         {
             DataSet ds = GetListNav(Parentid, Channelid);
-            List<Solvofen.Model.channel> modelList = new List<Solvofen.Model.channel>();
-            modelList = DataTableToList(ds.Tables[0]);
+            List<Solvofen.Model.channel> modelList = DataTableToList(ds.Tables[0]);
             // Orders the nav list by Depth so shallower sections come before deeper ones; a
             // missing Depth counts as 0. List.Sort is not stable, so sections of equal depth may
             // not keep the order the query returned.
