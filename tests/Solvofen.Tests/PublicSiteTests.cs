@@ -170,8 +170,8 @@ namespace Solvofen.Tests
                 {
                     Site.Handle("/kzcms/core/k_verfiyImage.aspx", "", () => new Solvofen.Web.core.VerifyImage());
                     string feedback = "Title=" + Uri.EscapeDataString((string)AppDomain.CurrentDomain.GetData("title")) + "&Name=x&Content=x&CheckCode=" + HttpContext.Current.Session["CheckCodeFeedback"];
-                    Site.Result(Site.Handle("/kzcms/core/_Feedback.ashx", feedback, () => new Solvofen.Web.core._Feedback1())
-                        + "|" + Site.Handle("/kzcms/core/_Feedback.ashx", feedback, () => new Solvofen.Web.core._Feedback1()));
+                    Site.Result(Site.Handle("/kzcms/core/_Feedback.ashx", feedback, () => new Solvofen.Web.core._FeedbackHandler())
+                        + "|" + Site.Handle("/kzcms/core/_Feedback.ashx", feedback, () => new Solvofen.Web.core._FeedbackHandler()));
                 }, true, "title", title)).Split('|');
                 Assert.StartsWith("{\"S\":\"1\"", replies[0]);
                 Assert.Equal("{\"S\":\"0\",\"Msg\":\"验证码不正确\"}", replies[1]);

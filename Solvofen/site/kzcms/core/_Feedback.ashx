@@ -1,1 +1,1 @@
-<%@ WebHandler Language="C#" Class="Solvofen.Web.core._Feedback1" %>
+<%@ WebHandler Language="C#" Class="Solvofen.Web.core._FeedbackHandler" %>

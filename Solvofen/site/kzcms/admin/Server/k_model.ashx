@@ -1,1 +1,1 @@
-<%@ WebHandler Language="C#" Class="Web.admin.Server.Model1" %>
+<%@ WebHandler Language="C#" Class="Web.admin.Server.Model" %>

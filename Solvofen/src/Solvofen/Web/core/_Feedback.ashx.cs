@@ -9,7 +9,7 @@ namespace Solvofen.Web.core
     /// <summary>
     /// Public message endpoint: needs no session or purview check and replies with JSON.
     /// </summary>
-    public class _Feedback1 : IHttpHandler, System.Web.SessionState.IRequiresSessionState
+    public class _FeedbackHandler : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         string html = string.Empty;
         public void ProcessRequest(HttpContext context)

@@ -11,7 +11,7 @@ namespace Web.admin.Server
     /// <summary>
     /// 模型管理
     /// </summary>
-    public class Model1 : IHttpHandler, IRequiresSessionState
+    public class Model : IHttpHandler, IRequiresSessionState
     {
         private string Act = DNTRequest.GetString("Act");
         private string html = string.Empty;
