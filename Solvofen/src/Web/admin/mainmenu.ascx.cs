@@ -179,8 +179,7 @@ namespace Web.admin
                     Str.Append("</ul>");
                 }
             }
-            string Html = Str.ToString();
-            return Html;
+            return Str.ToString();
         }
 
         /// <summary>

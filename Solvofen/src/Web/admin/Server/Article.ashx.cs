@@ -167,9 +167,8 @@ namespace Web.admin.Server
             }
             string FileList = StringHelper.UnEscape(DNTRequest.GetString("FileList"));
             List<Solvofen.Model.Attribute> ALattribute = BLLAttribute.GetList(p => p.Modelid == model.Modelid);
-            foreach (Solvofen.Model.Attribute ca in ALattribute)
+            foreach (Solvofen.Model.Attribute amodel in ALattribute)
             {
-                Solvofen.Model.Attribute amodel = ca;
                 Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                 avmodel.Articleid = model.ID;
                 avmodel.Attributeid = amodel.ID;
@@ -247,9 +246,8 @@ namespace Web.admin.Server
                     }
 
                 }
-                foreach (Solvofen.Model.Attribute ca in ALattribute)
+                foreach (Solvofen.Model.Attribute amodel in ALattribute)
                 {
-                    Solvofen.Model.Attribute amodel = ca;
                     Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                     avmodel.Articleid = model.ID;
                     avmodel.Attributeid = amodel.ID;
@@ -375,9 +373,8 @@ namespace Web.admin.Server
                     return JsonHelper.ToJson("0", "已经有自定义Url为“" + model.Filename + "”的文章");
                 }
                 List<Solvofen.Model.Attribute> ALattribute = BLLAttribute.GetList(p => p.Modelid == model.Modelid);
-                foreach (Solvofen.Model.Attribute ca in ALattribute)
+                foreach (Solvofen.Model.Attribute amodel in ALattribute)
                 {
-                    Solvofen.Model.Attribute amodel = ca;
                     Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                     avmodel.Articleid = model.ID;
                     avmodel.Attributeid = amodel.ID;
@@ -392,9 +389,8 @@ namespace Web.admin.Server
                 if (BLLArticle.Update(model, ref safeValue))
                 {
                     BLLAttributeValue.DelList(p => p.Articleid == model.ID, ref safeValue);//先删除原属性值
-                    foreach (Solvofen.Model.Attribute ca in ALattribute)
+                    foreach (Solvofen.Model.Attribute amodel in ALattribute)
                     {
-                        Solvofen.Model.Attribute amodel = ca;
                         Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                         avmodel.Articleid = model.ID;
                         avmodel.Attributeid = amodel.ID;

@@ -147,7 +147,7 @@ namespace Solvofen.Web.admin.K_article
                     }
                     else
                     {
-                        model.Orderid = new int?(Convert.ToInt32(this.TextBox4.Text.Trim()));
+                        model.Orderid = Convert.ToInt32(this.TextBox4.Text.Trim());
                         model.Istop = this.CheckBox2.Checked ? 1 : 0;
                         model.Istuijian = this.CheckBox1.Checked ? 1 : 0;
                         model.SeoTitle = this.TextBox5.Text.Trim();
@@ -171,7 +171,7 @@ namespace Solvofen.Web.admin.K_article
                                 }
                                 else
                                 {
-                                    model.Channelid = new int?(this.id);
+                                    model.Channelid = this.id;
                                     model.Img = this.TextBox3.Text.Trim();
                                     if (!StringHelper.InputLengh(model.Img, 0, 50))
                                     {
@@ -256,8 +256,7 @@ namespace Solvofen.Web.admin.K_article
                 this.Modelchannel = this.BLLchannel.GetModel(this.id);
                 if (this.Modelchannel != null)
                 {
-                    object[] arg = new object[] { System.Web.HttpUtility.JavaScriptStringEncode(this.Modelchannel.Channelname) };
-                    string str = string.Format("<script type=\"text/javascript\">var Channeltab='{0}>>添加文章';</script>\n", arg);
+                    string str = string.Format("<script type=\"text/javascript\">var Channeltab='{0}>>添加文章';</script>\n", System.Web.HttpUtility.JavaScriptStringEncode(this.Modelchannel.Channelname));
                     base.ClientScript.RegisterClientScriptBlock(base.Page.GetType(), "Channeltab", str);
                     Solvofen.Model.config maxModel = new BLL.config().GetMaxModel();
                     if (maxModel.UrlRewrite == 1)

@@ -171,10 +171,9 @@ namespace Solvofen.Web.admin.K_article
                     {
                         //文件名选项
                         DropDownList2.Items.Add(new ListItem("自己填写", ""));
-                        // The "by ID" preset is the article's own id.
-                        int idp = model.ID;
                         DropDownList2.Items.Add(new ListItem("按时间命名", System.DateTime.Now.ToString("yyyyMMddHHmmss")));
-                        DropDownList2.Items.Add(new ListItem("按ID命名", idp.ToString()));
+                        // The "by ID" preset is the article's own id.
+                        DropDownList2.Items.Add(new ListItem("按ID命名", model.ID.ToString()));
                         DropDownList2.Items.Add(new ListItem("恢复原地址", model.Filename));
                         //绑定数据
                         this.TextBox1.Text = model.Title;

@@ -41,7 +41,7 @@ namespace Solvofen.Web.admin.k_admin
                         string[] strArray = model.Purview.Split(',');
                         for (int i = 0; i < strArray.Length; i++)
                         {
-                            switch (strArray[i].ToString())
+                            switch (strArray[i])
                             {
                                 case "addchannel":
                                     CheckBox1.Checked = true;

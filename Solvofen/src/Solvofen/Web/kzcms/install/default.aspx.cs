@@ -257,7 +257,7 @@ namespace Solvofen.Web.kzcms.install
                 // GO is matched case-insensitively, with trailing whitespace ignored, and only
                 // when it stands alone on a line. Leading spaces keep a line from matching. The GO
                 // line itself is never sent to the server.
-                if (line.TrimEnd(new char[0]).ToUpper() == "GO")
+                if (line.TrimEnd().ToUpper() == "GO")
                     break;
                 sb.AppendFormat("{0}\r\n", line);
             }
