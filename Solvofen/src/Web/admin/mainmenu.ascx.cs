@@ -135,8 +135,8 @@ namespace Web.admin
                 }
             };
             #endregion
-            StringBuilder A = new StringBuilder();
-            bool b = false;
+            StringBuilder SubStr = new StringBuilder();
+            bool Expand = false;
             string AUrl = "";
             foreach (var model in NavList)
             {
@@ -145,8 +145,8 @@ namespace Web.admin
                 Str.Append("</ul>");
                 if (model.list.Count() > 0)
                 {
-                    A.Clear();
-                    b=false;
+                    SubStr.Clear();
+                    Expand=false;
                     foreach (var SubModel in model.list)
                     {
                         AUrl = SubModel.url.Substring(0, SubModel.url.LastIndexOf('/'));
@@ -154,20 +154,20 @@ namespace Web.admin
                         if (Url.Contains(AUrl)&&!SubModel.url.Equals(string.Empty))
                         {
                             Url = string.Empty;
-                            b = true;
-                            A.AppendFormat("<li><a class=\"selected\" href=\"{0}\"><span class=\"{1}\">{2}</span></a></li> ", SubModel.url, SubModel.ico, SubModel.name);    
+                            Expand = true;
+                            SubStr.AppendFormat("<li><a class=\"selected\" href=\"{0}\"><span class=\"{1}\">{2}</span></a></li> ", SubModel.url, SubModel.ico, SubModel.name);    
 
                         }
                         else
                         {
-                            A.AppendFormat("<li><a href=\"{0}\"><span class=\"{1}\">{2}</span></a></li> ", SubModel.url, SubModel.ico, SubModel.name);                    
+                            SubStr.AppendFormat("<li><a href=\"{0}\"><span class=\"{1}\">{2}</span></a></li> ", SubModel.url, SubModel.ico, SubModel.name);                    
                         }
                     }
                     if(Url.Contains("/kzcms/admin/main.aspx"))
                     {
-                        b = true;
+                        Expand = true;
                     }
-                    if (b)
+                    if (Expand)
                     {
                         Str.Append("<ul class=\"b2t list\">");
                     }
@@ -175,7 +175,7 @@ namespace Web.admin
                     {
                         Str.Append("<ul class=\"b2t list\" style=\"display:none\">");
                     }
-                    Str.Append(A);
+                    Str.Append(SubStr);
                     Str.Append("</ul>");
                 }
             }

@@ -354,12 +354,12 @@ namespace Web.admin.Server
                 {
                     model.Tasktime = DateTime.Now;
                 }
-                Solvofen.Model.Model cmodel2 = BLLModel.Get(model.Modelid);
-                if (cmodel2 == null)
+                Solvofen.Model.Model mmodel = BLLModel.Get(model.Modelid);
+                if (mmodel == null)
                 {
                     return JsonHelper.ToJson("0", "所属模型不存在");
                 }
-                model.Type = cmodel2.Type;
+                model.Type = mmodel.Type;
                 if (!StringHelper.CheckZifu(model.Filename))
                 {
                     return JsonHelper.ToJson("0", "自定义Url“" + model.Filename + "”格式不正确");

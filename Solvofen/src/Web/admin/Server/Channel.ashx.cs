@@ -295,8 +295,8 @@ namespace Web.admin.Server
             {
                 return JsonHelper.ToJson("0", "数据不存在");
             }
-            int num = BLLArticle.GetList(p=>p.Channelid == ID).Count();
-            if (num > 0)
+            int ArticleNum = BLLArticle.GetList(p=>p.Channelid == ID).Count();
+            if (ArticleNum > 0)
             {
                 return JsonHelper.ToJson("0", "栏目下还有数据，不能被删除");
             }

@@ -109,9 +109,9 @@ namespace Web.admin.Server
 
             string[] strArr = idstr.Split(',');
 
-            Func<Solvofen.Model.Link, bool> m = p => strArr.Contains(p.ID.ToString());
+            Func<Solvofen.Model.Link, bool> predicate = p => strArr.Contains(p.ID.ToString());
 
-            ReturnCount = BLLLink.DelList(m, ref errorMsg);
+            ReturnCount = BLLLink.DelList(predicate, ref errorMsg);
 
             if (ReturnCount > 0)
             {

@@ -489,14 +489,14 @@ namespace Solvofen.Web.admin.K_article
                     ShowError("请选择正确的文章栏目！");
                     return;
                 }
-                int id2 = Convert.ToInt32(DropDownList1.SelectedValue);
+                int channelid = Convert.ToInt32(DropDownList1.SelectedValue);
                     
                      // The section type is checked only when the section changes, so an unchanged
                      // section is saved as it is.
                      if (model.Channelid.ToString() != DropDownList1.SelectedValue)
                     {
                         Solvofen.BLL.channel bllchannel = new Solvofen.BLL.channel();
-                        Solvofen.Model.channel md = bllchannel.GetModel(id2);
+                        Solvofen.Model.channel md = bllchannel.GetModel(channelid);
                         if (md.Channeltype != "内容列表")
                         {
                             ShowError("文章所属栏目必须为【内容列表】！");

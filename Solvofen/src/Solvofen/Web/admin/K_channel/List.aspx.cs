@@ -93,10 +93,10 @@ namespace Solvofen.Web.admin.K_channel
                 string strTemplate="<span style=width:{0}px;text-align:right;display:inline-block;></span>";
                 // Depth is read back from a hidden field in the row, so a blank or non-numeric
                 // value throws here.
-                int temp = Convert.ToInt32(txtDepth.Value);
-                if (temp > 0)
+                int depth = Convert.ToInt32(txtDepth.Value);
+                if (depth > 0)
                 {
-                    litFirst.Text = string.Format(strTemplate, temp * 30);
+                    litFirst.Text = string.Format(strTemplate, depth * 30);
                 }
             }
         }
@@ -137,8 +137,8 @@ namespace Solvofen.Web.admin.K_channel
                         case "内容列表":
 
                             Solvofen.BLL.article BLLarticle = new Solvofen.BLL.article();
-                            int ccount = BLLarticle.GetCount("Channelid=" + addclassid);
-                            if (ccount > 0)
+                            int articlecount = BLLarticle.GetCount("Channelid=" + addclassid);
+                            if (articlecount > 0)
                             {
                                 ShowError("该文章栏目下还有文章存在，不能被删除！");
                                 return;
@@ -146,8 +146,8 @@ namespace Solvofen.Web.admin.K_channel
                             break;
                         case "表单提交":
                             Solvofen.BLL.form BLLform = new Solvofen.BLL.form();
-                            int ccount2 = BLLform.GetCount("Channelid=" + addclassid);
-                            if (ccount2 > 0)
+                            int formcount = BLLform.GetCount("Channelid=" + addclassid);
+                            if (formcount > 0)
                             {
                                 ShowError("该表单栏目下还有留言存在，不能被删除！");
                                 return;

@@ -18,8 +18,8 @@ namespace Solvofen.Web.kzcms.install
             String result = ""; 
             string file = DNTRequest.GetString("file").ToLower();
                
-            bool p= Check(file, ref result);
-            if (p)
+            bool writeable= Check(file, ref result);
+            if (writeable)
             {
                 if (!Config.InstallWriteable.Contains(file))
                 {

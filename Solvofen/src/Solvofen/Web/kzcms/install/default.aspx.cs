@@ -130,14 +130,14 @@ namespace Solvofen.Web.kzcms.install
                 {
                     XmlElement xe = xmlelement.CreateElement("add");
                     XmlAttribute xattname = xmlelement.CreateAttribute("name");
-                    XmlAttribute xattclass = xmlelement.CreateAttribute("connectionString");
-                    XmlAttribute xattvalue = xmlelement.CreateAttribute("providerName");
+                    XmlAttribute xattconn = xmlelement.CreateAttribute("connectionString");
+                    XmlAttribute xattprovider = xmlelement.CreateAttribute("providerName");
                     xattname.Value = Config.SolvofenConn;
-                    xattclass.Value = builder.ConnectionString;
-                    xattvalue.Value = "MySql.Data.MySqlClient";
+                    xattconn.Value = builder.ConnectionString;
+                    xattprovider.Value = "MySql.Data.MySqlClient";
                     xe.Attributes.Append(xattname);
-                    xe.Attributes.Append(xattclass);
-                    xe.Attributes.Append(xattvalue);
+                    xe.Attributes.Append(xattconn);
+                    xe.Attributes.Append(xattprovider);
                     XmlNodeRoot.AppendChild(xe);
                 }
                 xmlelement.Save(webfile.FullName);
