@@ -34,8 +34,8 @@ namespace Solvofen.Web.admin.k_admin
             //帐号资料
             Solvofen.Model.admin adminM = (Solvofen.Model.admin)(this.Session["solvofen_userinfo"]);
             int id = adminM.ID;
-            Solvofen.BLL.admin Admin = new Solvofen.BLL.admin();
-            Solvofen.Model.admin model = Admin.GetModel(id);
+            Solvofen.BLL.admin BLLadmin = new Solvofen.BLL.admin();
+            Solvofen.Model.admin model = BLLadmin.GetModel(id);
             if (model == null)
             {
                 ShowError("帐号不存在"); return;
@@ -58,7 +58,7 @@ namespace Solvofen.Web.admin.k_admin
             }
             model.Password = jiami.MD5(TextBox3.Text.Trim());
             string username = Label1.Text.Trim();
-            if (username != model.Username && Admin.GetModel(username) != null)
+            if (username != model.Username && BLLadmin.GetModel(username) != null)
             {
                 ShowError("该帐号名称已经被使用，请使用其他"); return;
             }
@@ -75,7 +75,7 @@ namespace Solvofen.Web.admin.k_admin
             {
                 ShowNotice("昵称长度为1到20"); return;
             }
-            if (Admin.Update(model))
+            if (BLLadmin.Update(model))
             {
                 ShowSuccess("修改管理员资料成功");
             }
