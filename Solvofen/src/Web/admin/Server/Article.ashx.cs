@@ -167,9 +167,8 @@ namespace Web.admin.Server
             }
             string FileList = StringHelper.UnEscape(DNTRequest.GetString("FileList"));
             List<Solvofen.Model.Attribute> ALattribute = BLLAttribute.GetList(p => p.Modelid == model.Modelid);
-            foreach (Solvofen.Model.Attribute ca in ALattribute)
+            foreach (Solvofen.Model.Attribute amodel in ALattribute)
             {
-                Solvofen.Model.Attribute amodel = ca;
                 Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                 avmodel.Articleid = model.ID;
                 avmodel.Attributeid = amodel.ID;
@@ -247,9 +246,8 @@ namespace Web.admin.Server
                     }
 
                 }
-                foreach (Solvofen.Model.Attribute ca in ALattribute)
+                foreach (Solvofen.Model.Attribute amodel in ALattribute)
                 {
-                    Solvofen.Model.Attribute amodel = ca;
                     Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                     avmodel.Articleid = model.ID;
                     avmodel.Attributeid = amodel.ID;
@@ -356,12 +354,12 @@ namespace Web.admin.Server
                 {
                     model.Tasktime = DateTime.Now;
                 }
-                Solvofen.Model.Model cmodel2 = BLLModel.Get(model.Modelid);
-                if (cmodel2 == null)
+                Solvofen.Model.Model mmodel = BLLModel.Get(model.Modelid);
+                if (mmodel == null)
                 {
                     return JsonHelper.ToJson("0", "所属模型不存在");
                 }
-                model.Type = cmodel2.Type;
+                model.Type = mmodel.Type;
                 if (!StringHelper.CheckZifu(model.Filename))
                 {
                     return JsonHelper.ToJson("0", "自定义Url“" + model.Filename + "”格式不正确");
@@ -375,9 +373,8 @@ namespace Web.admin.Server
                     return JsonHelper.ToJson("0", "已经有自定义Url为“" + model.Filename + "”的文章");
                 }
                 List<Solvofen.Model.Attribute> ALattribute = BLLAttribute.GetList(p => p.Modelid == model.Modelid);
-                foreach (Solvofen.Model.Attribute ca in ALattribute)
+                foreach (Solvofen.Model.Attribute amodel in ALattribute)
                 {
-                    Solvofen.Model.Attribute amodel = ca;
                     Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                     avmodel.Articleid = model.ID;
                     avmodel.Attributeid = amodel.ID;
@@ -392,9 +389,8 @@ namespace Web.admin.Server
                 if (BLLArticle.Update(model, ref safeValue))
                 {
                     BLLAttributeValue.DelList(p => p.Articleid == model.ID, ref safeValue);//先删除原属性值
-                    foreach (Solvofen.Model.Attribute ca in ALattribute)
+                    foreach (Solvofen.Model.Attribute amodel in ALattribute)
                     {
-                        Solvofen.Model.Attribute amodel = ca;
                         Solvofen.Model.AttributeValue avmodel = new Solvofen.Model.AttributeValue();
                         avmodel.Articleid = model.ID;
                         avmodel.Attributeid = amodel.ID;

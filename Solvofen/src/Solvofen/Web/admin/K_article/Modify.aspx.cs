@@ -171,10 +171,9 @@ namespace Solvofen.Web.admin.K_article
                     {
                         //文件名选项
                         DropDownList2.Items.Add(new ListItem("自己填写", ""));
-                        // The "by ID" preset is the article's own id.
-                        int idp = model.ID;
                         DropDownList2.Items.Add(new ListItem("按时间命名", System.DateTime.Now.ToString("yyyyMMddHHmmss")));
-                        DropDownList2.Items.Add(new ListItem("按ID命名", idp.ToString()));
+                        // The "by ID" preset is the article's own id.
+                        DropDownList2.Items.Add(new ListItem("按ID命名", model.ID.ToString()));
                         DropDownList2.Items.Add(new ListItem("恢复原地址", model.Filename));
                         //绑定数据
                         this.TextBox1.Text = model.Title;
@@ -490,14 +489,14 @@ namespace Solvofen.Web.admin.K_article
                     ShowError("请选择正确的文章栏目！");
                     return;
                 }
-                int id2 = Convert.ToInt32(DropDownList1.SelectedValue);
+                int channelid = Convert.ToInt32(DropDownList1.SelectedValue);
                     
                      // The section type is checked only when the section changes, so an unchanged
                      // section is saved as it is.
                      if (model.Channelid.ToString() != DropDownList1.SelectedValue)
                     {
                         Solvofen.BLL.channel bllchannel = new Solvofen.BLL.channel();
-                        Solvofen.Model.channel md = bllchannel.GetModel(id2);
+                        Solvofen.Model.channel md = bllchannel.GetModel(channelid);
                         if (md.Channeltype != "内容列表")
                         {
                             ShowError("文章所属栏目必须为【内容列表】！");
