@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -52,7 +53,9 @@ namespace Solvofen.Tests
             // On a fresh start the first request is sent to the wizard by Global.
             b.Get("/");
             string page = b.Text(b.Get("/kzcms/install/default.aspx"));
-            if (page.Contains("TextBox2"))
+            DateTime since = DateTime.Now.AddSeconds(-1);
+            bool wizard = page.Contains("TextBox2");
+            if (wizard)
             {
                 foreach (string file in new[] { "/kzcms/themes", "/kzcms/html", "/kzcms/upload", "web.config", "baidusitemap.xml", "googlesitemap.xml" })
                 {
@@ -62,14 +65,23 @@ namespace Solvofen.Tests
                 HttpResponseMessage done = b.PostForm("/kzcms/install/default.aspx", Wizard(page, "solvofen_" + DateTime.Now.ToString("yyyyMMddHHmmss")));
                 InstallRedirect = done.Headers.Location == null ? Label8(b.Text(done)) : done.Headers.Location.OriginalString;
             }
-            // Writing web.config restarts the application: wait for the installed site.
-            for (int i = 0; i < 60; i++)
+            // Writing web.config restarts the application, which under Mono takes up to two minutes; until
+            // then the old one answers, without the task timer. Wait for the installed site and, after an
+            // install, for the start note that Global logs once it has started the timer.
+            for (int i = 0; i < 90; i++)
             {
                 HttpResponseMessage home = b.Get("/");
-                if (home.StatusCode == HttpStatusCode.OK) return true;
+                if (home.StatusCode == HttpStatusCode.OK && (!wizard || StartedSince(since))) return true;
                 Thread.Sleep(2000);
             }
             return false;
+        }
+
+        static bool StartedSince(DateTime since)
+        {
+            string log = Path.Combine(Root, "App_Data/Log", DateTime.Now.ToString("yyyyMMdd") + ".log");
+            return File.Exists(log) && Regex.Matches(File.ReadAllText(log), @"^\[([^\]]+)\] Application: Application Start!", RegexOptions.Multiline)
+                .Cast<Match>().Any(m => DateTime.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) >= since);
         }
 
         /// <summary>The hidden fields (view state and the like) of a WebForms page's form.</summary>
